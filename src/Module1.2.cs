@@ -1,0 +1,1071 @@
+using System;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Assigns the transient held by aHandle into Argument and returns Argument, so calls can chain
+    /// like an assignment operator.
+    /// </summary>
+    internal static unsafe Handle_TopoDS_TShape* cjs(Handle_TopoDS_TShape* Argument, Handle_TopoDS_TShape* aHandle)
+    {
+        doh((Handle_Standard_Transient*)Argument, cgp((Handle_Standard_Transient*)aHandle));
+        return Argument;
+    }
+
+    internal static unsafe TopoDS_TShape* cjt(Handle_TopoDS_TShape* Argument)
+    {
+        return (TopoDS_TShape*)cgr((Handle_Standard_Transient*)Argument);
+    }
+
+    internal static unsafe TopLoc_SListOfItemLocation* cju(TopLoc_SListOfItemLocation* Argument, TopLoc_SListOfItemLocation* Other)
+    {
+        return dnw(Argument, Other);
+    }
+
+    internal static unsafe void cjw(TopoDS_ListOfShape* Argument)
+    {
+        dpm(Argument);
+    }
+
+    /// <summary>
+    /// Sets (C nonzero) or clears (C zero) bit value 8 in the int flag word at offset 16 of the
+    /// TShape; -9 is ~8, so the mask keeps every other bit. For example, flags 0x0C with C = 0
+    /// become 0x04.
+    /// </summary>
+    internal static unsafe void cka(TopoDS_TShape* Argument, uint C)
+    {
+        if (C != 0)
+        {
+            *(int*)((nint)Argument + 16) |= 8;
+        }
+        else
+        {
+            *(int*)((nint)Argument + 16) &= (-9);
+        }
+    }
+
+    internal static unsafe uint ckb(TopoDS_Shape* Argument)
+    {
+        return cgo((Handle_Standard_Transient*)Argument);
+    }
+
+    internal static unsafe void ckc(TopoDS_Shape* Argument)
+    {
+        cgn((Handle_Standard_Transient*)Argument);
+    }
+
+    /// <summary>
+    /// The location lives 4 bytes into a TopoDS_Shape, after the TShape handle; the orientation is
+    /// at offset 8. ckd, ckl and ckf all depend on this layout.
+    /// </summary>
+    internal static unsafe TopLoc_Location* ckd(TopoDS_Shape* Argument)
+    {
+        return (TopLoc_Location*)((nint)Argument + 4);
+    }
+
+    /// <summary>
+    /// Copies Loc into the shape's own location field in place rather than swapping pointers, so
+    /// the caller keeps ownership of Loc.
+    /// </summary>
+    internal static unsafe void ckd(TopoDS_Shape* Argument, TopLoc_Location* Loc)
+    {
+        cke((TopLoc_Location*)((nint)Argument + 4), Loc);
+    }
+
+    /// <summary>
+    /// A location is treated as its item list, so assigning one location is an assignment of that
+    /// list.
+    /// </summary>
+    internal static unsafe TopLoc_Location* cke(TopLoc_Location* Argument, TopLoc_Location* Arg)
+    {
+        cju((TopLoc_SListOfItemLocation*)Argument, (TopLoc_SListOfItemLocation*)Arg);
+        return Argument;
+    }
+
+    internal static unsafe TopAbs_Orientation ckf(TopoDS_Shape* Argument)
+    {
+        return (TopAbs_Orientation)(*(int*)((nint)Argument + 8));
+    }
+
+    internal static unsafe Handle_Prs3d_Presentation* bpb(Handle_Prs3d_Presentation* Argument, Prs3d_Presentation* anItem)
+    {
+        blx((Handle_Graphic3d_Structure*)Argument, (Graphic3d_Structure*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe Prs3d_Presentation* cki(Handle_Prs3d_Presentation* Argument)
+    {
+        return (Prs3d_Presentation*)cgr((Handle_Standard_Transient*)Argument);
+    }
+
+    internal static unsafe uint ckj(AIS_InteractiveObject* Argument)
+    {
+        return (uint)(*(int*)((nint)Argument + 180));
+    }
+
+    /// <summary>
+    /// Stores the shape at offset 240 of the AIS_Shape and then writes 1 into the int at offset
+    /// 320. The shape is assigned first, so the value at 320 is only written once the new shape is
+    /// in place.
+    /// </summary>
+    internal static unsafe void ckk(AIS_Shape* Argument, TopoDS_Shape* ashap)
+    {
+        ckl((TopoDS_Shape*)((nint)Argument + 240), ashap);
+        *(int*)((nint)Argument + 320) = 1;
+    }
+
+    /// <summary>
+    /// Copies a whole shape field by field: the TShape handle, then the location at offset 4, then
+    /// the orientation int at offset 8. All three are needed or the target keeps a stale location
+    /// or orientation.
+    /// </summary>
+    internal static unsafe TopoDS_Shape* ckl(TopoDS_Shape* Argument, TopoDS_Shape* Arg)
+    {
+        cjs((Handle_TopoDS_TShape*)Argument, (Handle_TopoDS_TShape*)Arg);
+        cke((TopLoc_Location*)((nint)Argument + 4), (TopLoc_Location*)((nint)Arg + 4));
+        *(int*)((nint)Argument + 8) = *(int*)((nint)Arg + 8);
+        return Argument;
+    }
+
+    internal static unsafe TopoDS_Shape* ckm(AIS_Shape* Argument)
+    {
+        return (TopoDS_Shape*)((nint)Argument + 240);
+    }
+
+    internal static unsafe Handle_Geom_Geometry* bqg(Handle_Geom_Geometry* Argument, Geom_Geometry* anItem)
+    {
+        bgj((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe void ckn(AIS_ListOfInteractive* Argument)
+    {
+        dud(Argument);
+    }
+
+    internal static unsafe uint cko(AIS_ListIteratorOfListOfInteractive* Argument)
+    {
+        // An iterator counts as "more" when its first int is nonzero; the result is always 0 or 1.
+        return (uint)((*(int*)Argument) != 0 ? 1 : 0);
+    }
+
+    /// <summary>
+    /// Returns 0 whenever ckb reports a nonzero result for S; otherwise it returns 1 only when
+    /// ckg(S) differs from T. So a shape with a nonzero ckb result never yields 1, whatever T is.
+    /// </summary>
+    internal static unsafe uint ckp(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    {
+        return (uint)((ckb(S) != 0) ? 0 : ((ckg(S) != T) ? 1 : 0));
+    }
+
+    internal static unsafe TopoDS_Compound* caz(TopoDS_Compound* Argument)
+    {
+        bou((TopoDS_Shape*)Argument);
+        return Argument;
+    }
+
+    internal static unsafe TopoDS_Solid* ckv(TopoDS_Solid* Argument)
+    {
+        bou((TopoDS_Shape*)Argument);
+        return Argument;
+    }
+
+    internal static unsafe TopoDS_Wire* cba(TopoDS_Wire* Argument)
+    {
+        bou((TopoDS_Shape*)Argument);
+        return Argument;
+    }
+
+    internal static unsafe TopoDS_Vertex* ckw(TopoDS_Vertex* Argument)
+    {
+        bou((TopoDS_Shape*)Argument);
+        return Argument;
+    }
+
+    internal static unsafe Handle_TopoDS_TCompound* bqz(Handle_TopoDS_TCompound* Argument, TopoDS_TCompound* anItem)
+    {
+        bom((Handle_TopoDS_TShape*)Argument, (TopoDS_TShape*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe void ckz(TopoDS_TCompound* Argument)
+    {
+        cjz((TopoDS_TShape*)Argument);
+    }
+
+    internal static unsafe void clb(Handle_TopoDS_TCompound* Argument)
+    {
+        bot((Handle_TopoDS_TShape*)Argument);
+    }
+
+    internal static unsafe Handle_Geom_Surface* bra(Handle_Geom_Surface* Argument, Geom_Surface* anItem)
+    {
+        bqg((Handle_Geom_Geometry*)Argument, (Geom_Geometry*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe Poly_Triangulation* clc(Handle_Poly_Triangulation* Argument)
+    {
+        return (Poly_Triangulation*)cgr((Handle_Standard_Transient*)Argument);
+    }
+
+    internal static unsafe Handle_Geom_Curve* brc(Handle_Geom_Curve* Argument, Geom_Curve* anItem)
+    {
+        bqg((Handle_Geom_Geometry*)Argument, (Geom_Geometry*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe Handle_Message_ProgressIndicator* brr(Handle_Message_ProgressIndicator* Argument, Message_ProgressIndicator* anItem)
+    {
+        bgj((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe void cld(Handle_Message_ProgressIndicator* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe Handle_Geom_BoundedCurve* bry(Handle_Geom_BoundedCurve* Argument, Geom_BoundedCurve* anItem)
+    {
+        brc((Handle_Geom_Curve*)Argument, (Geom_Curve*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe Handle_Geom_BSplineCurve* bsa(Handle_Geom_BSplineCurve* Argument, Geom_BSplineCurve* anItem)
+    {
+        bry((Handle_Geom_BoundedCurve*)Argument, (Geom_BoundedCurve*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe Handle_Geom_BoundedSurface* bsj(Handle_Geom_BoundedSurface* Argument, Geom_BoundedSurface* anItem)
+    {
+        bra((Handle_Geom_Surface*)Argument, (Geom_Surface*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe Handle_Geom_BezierSurface* bsl(Handle_Geom_BezierSurface* Argument, Geom_BezierSurface* anItem)
+    {
+        bsj((Handle_Geom_BoundedSurface*)Argument, (Geom_BoundedSurface*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe Handle_Geom_BezierSurface* clf(Handle_Geom_BezierSurface* Argument, Geom_BezierSurface* anItem)
+    {
+        doh((Handle_Standard_Transient*)Argument, (Standard_Transient*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe Handle_Geom_BSplineSurface* bso(Handle_Geom_BSplineSurface* Argument, Geom_BSplineSurface* anItem)
+    {
+        bsj((Handle_Geom_BoundedSurface*)Argument, (Geom_BoundedSurface*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe Handle_Geom_OffsetSurface* bsp(Handle_Geom_OffsetSurface* Argument, Geom_OffsetSurface* anItem)
+    {
+        bra((Handle_Geom_Surface*)Argument, (Geom_Surface*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe void clg(IntCurveSurface_SequenceOfPnt* Argument)
+    {
+        dus(Argument);
+    }
+
+    internal static unsafe void clh(IntCurveSurface_SequenceOfSeg* Argument)
+    {
+        dpn(Argument);
+    }
+
+    internal static unsafe void cli(TColStd_SequenceOfInteger* Argument)
+    {
+        dvn(Argument);
+    }
+
+    internal static unsafe void clj(TopTools_MapOfShape* Argument)
+    {
+        dlz(Argument);
+    }
+
+    internal static unsafe void clk(TopTools_IndexedDataMapOfShapeShape* Argument)
+    {
+        dnq(Argument);
+    }
+
+    internal static unsafe void cll(TopTools_IndexedDataMapOfShapeListOfShape* Argument)
+    {
+        dqi(Argument);
+    }
+
+    internal static unsafe void clm(TopTools_DataMapOfShapeListOfShape* Argument)
+    {
+        dmk(Argument);
+    }
+
+    /// <summary>
+    /// Writes the tolerance directly into the double at offset 8 of the sewing object; no range
+    /// check is made, so zero or negative values go in as given.
+    /// </summary>
+    internal static unsafe void cln(BRepBuilderAPI_Sewing* Argument, double theToler)
+    {
+        *(double*)((nint)Argument + 8) = theToler;
+    }
+
+    internal static unsafe Handle_Law_Function* byb(Handle_Law_Function* Argument, Law_Function* anItem)
+    {
+        bgj((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe uint clo(TopExp_Explorer* Argument)
+    {
+        return (uint)(*(int*)((nint)Argument + 24));
+    }
+
+    internal static unsafe void clq(BRepClass3d_SClassifier* Argument)
+    {
+        byq((TopoDS_Face*)Argument);
+    }
+
+    internal static unsafe Handle_LocOpe_ProjectedWires* bzz(Handle_LocOpe_ProjectedWires* Argument)
+    {
+        bgj((Handle_MMgt_TShared*)Argument);
+        return Argument;
+    }
+
+    internal static unsafe Handle_LocOpe_WiresOnShape* cab(Handle_LocOpe_WiresOnShape* Argument)
+    {
+        bzz((Handle_LocOpe_ProjectedWires*)Argument);
+        return Argument;
+    }
+
+    internal static unsafe Handle_LocOpe_WiresOnShape* cls(Handle_LocOpe_WiresOnShape* Argument, LocOpe_WiresOnShape* anItem)
+    {
+        doh((Handle_Standard_Transient*)Argument, (Standard_Transient*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe LocOpe_WiresOnShape* clt(Handle_LocOpe_WiresOnShape* Argument)
+    {
+        return (LocOpe_WiresOnShape*)cgr((Handle_Standard_Transient*)Argument);
+    }
+
+    internal static unsafe void cly(Handle_LocOpe_WiresOnShape* Argument)
+    {
+        cac((Handle_LocOpe_ProjectedWires*)Argument);
+    }
+
+    internal static unsafe void cmb(BRepFeat_SplitShape* Argument, TopoDS_Edge* E, TopoDS_Face* F)
+    {
+        // The wires-on-shape handle sits at offset 96 of the split-shape object; the edge and face
+        // are forwarded to the object behind it.
+        dub(clt((Handle_LocOpe_WiresOnShape*)((nint)Argument + 96)), E, F);
+    }
+
+    internal static unsafe void cmc(TColStd_SequenceOfReal* Argument)
+    {
+        dpk(Argument);
+    }
+
+    internal static unsafe void cme(TColgp_SequenceOfPnt* Argument)
+    {
+        dtu(Argument);
+    }
+
+    internal static unsafe uint cmf(GCPnts_UniformDeflection* Argument)
+    {
+        return (uint)(*(int*)Argument);
+    }
+
+    internal static unsafe int cmj(Poly_Array1OfTriangle* Argument)
+    {
+        return *(int*)Argument;
+    }
+
+    internal static unsafe int cmk(Poly_Array1OfTriangle* Argument)
+    {
+        return *(int*)((nint)Argument + 4);
+    }
+
+    /// <summary>
+    /// Bounds are inclusive: Index must lie in [lower, upper], read from offsets 0 and 4. Out of
+    /// range, dgp(0) is called before the address is computed. Each triangle is 12 bytes, so with
+    /// data at D, index 3 gives D + 36. The base held at offset 8 is used unshifted by the lower
+    /// bound.
+    /// </summary>
+    internal static unsafe Poly_Triangle* cml(Poly_Array1OfTriangle* Argument, int Index)
+    {
+        if (Index < *(int*)Argument || Index > *(int*)((nint)Argument + 4))
+        {
+            dgp(0);
+        }
+        return (Poly_Triangle*)(*(int*)((nint)Argument + 8) + Index * 12);
+    }
+
+    internal static unsafe void cmm(Handle_TopTools_HSequenceOfShape* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void cmo(TopoDS_Compound* Argument)
+    {
+        bov((TopoDS_Shape*)Argument);
+    }
+
+    internal static unsafe ShapeAnalysis_Wire* cmp(Handle_ShapeAnalysis_Wire* Argument)
+    {
+        return (ShapeAnalysis_Wire*)cgr((Handle_Standard_Transient*)Argument);
+    }
+
+    internal static unsafe void cmq(Handle_ShapeBuild_ReShape* Argument)
+    {
+        cbh((Handle_BRepTools_ReShape*)Argument);
+    }
+
+    internal static unsafe void cmr(Handle_ShapeExtend_BasicMsgRegistrator* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe Handle_ShapeExtend_WireData* cbj(Handle_ShapeExtend_WireData* Argument, ShapeExtend_WireData* anItem)
+    {
+        bgj((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe ShapeExtend_WireData* cms(Handle_ShapeExtend_WireData* Argument)
+    {
+        return (ShapeExtend_WireData*)cgr((Handle_Standard_Transient*)Argument);
+    }
+
+    /// <summary>
+    /// The wire data handle is a field at offset 8 of the analyzer; a pointer into the object is
+    /// returned, not a new handle.
+    /// </summary>
+    internal static unsafe Handle_ShapeExtend_WireData* cmt(ShapeAnalysis_Wire* Argument)
+    {
+        return (Handle_ShapeExtend_WireData*)((nint)Argument + 8);
+    }
+
+    /// <summary>
+    /// Reaches the analyzer through the handle at offset 60 of the fixer, then takes the wire data
+    /// from it.
+    /// </summary>
+    internal static unsafe Handle_ShapeExtend_WireData* cmv(ShapeFix_Wire* Argument)
+    {
+        return cmt(cmp((Handle_ShapeAnalysis_Wire*)((nint)Argument + 60)));
+    }
+
+    internal static unsafe void cmw(Handle_ShapeFix_Edge* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe Handle_Law_BSpFunc* cbn(Handle_Law_BSpFunc* Argument, Law_BSpFunc* anItem)
+    {
+        byb((Handle_Law_Function*)Argument, (Law_Function*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe Handle_Law_S* cbp(Handle_Law_S* Argument, Law_S* anItem)
+    {
+        cbn((Handle_Law_BSpFunc*)Argument, (Law_BSpFunc*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe Law_S* cmx(Handle_Law_S* Argument)
+    {
+        return (Law_S*)cgr((Handle_Standard_Transient*)Argument);
+    }
+
+    internal static unsafe Handle_Graphic3d_AspectText3d* cby(Handle_Graphic3d_AspectText3d* Argument, Graphic3d_AspectText3d* anItem)
+    {
+        bgj((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
+        return Argument;
+    }
+
+    internal static unsafe Graphic3d_AspectText3d* cmy(Handle_Graphic3d_AspectText3d* Argument)
+    {
+        return (Graphic3d_AspectText3d*)cgr((Handle_Standard_Transient*)Argument);
+    }
+
+    internal static unsafe void cmz(Handle_Graphic3d_AspectText3d* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    /// <summary>
+    /// Frees the interpreter pointer at offset 80 only when it is nonzero, and always reports
+    /// success. The field is not cleared afterwards, so calling this twice frees the same block
+    /// twice.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool cnk(OCCViewer* Argument)
+    {
+        if (*(int*)((nint)Argument + 80) != 0)
+        {
+            @free(*(int*)((nint)Argument + 80));
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Returns -1 when no interpreter exists at offset 80. Otherwise it records the viewer in the
+    /// global ayd before running the command, because the script callbacks (update, redraw, reset,
+    /// redisplay) reach the viewer only through ayd.
+    /// </summary>
+    internal static unsafe int cnl(OCCViewer* Argument, sbyte* command, std.ao* errmsg)
+    {
+        if (*(int*)((nint)Argument + 80) == 0)
+        {
+            return -1;
+        }
+        ayd = Argument;
+        if (ayd == null)
+        {
+            return -1;
+        }
+        return cgd(*(int*)((nint)Argument + 80), command, errmsg);
+    }
+
+    internal static unsafe void cnm(std.lg* Argument)
+    {
+        bov((TopoDS_Shape*)((nint)Argument + 4));
+    }
+
+    internal static unsafe void cnn(std.lh* Argument)
+    {
+        bov((TopoDS_Shape*)((nint)Argument + 4));
+    }
+
+    internal static unsafe void cno(Handle_AIS_Shape* Argument)
+    {
+        bol((Handle_AIS_InteractiveObject*)Argument);
+    }
+
+    /// <summary>
+    /// Redisplays through the interactive context held by the current viewer; the trailing 1 and 0
+    /// are passed through unchanged. It needs ayd to have been set by cnl.
+    /// </summary>
+    internal static unsafe void redisplay(Handle_AIS_Shape* hashape)
+    {
+        dqt(cjp((Handle_AIS_InteractiveContext*)ayd), (Handle_AIS_InteractiveObject*)hashape, 1u, 0u);
+    }
+
+    /// <summary>
+    /// Script command: refreshes through the interactive context and returns cnd() to the script.
+    /// </summary>
+    internal static unsafe mrb_value update(mrb_state* mrb, mrb_value self)
+    {
+        dqz(cjp((Handle_AIS_InteractiveContext*)ayd));
+        return cnd();
+    }
+
+    /// <summary>
+    /// The view handle is at offset 8 of the viewer. This redraws it and returns cnd() to the
+    /// script.
+    /// </summary>
+    internal static unsafe mrb_value redraw(mrb_state* mrb, mrb_value self)
+    {
+        dnz(cjo((Handle_V3d_View*)((nint)ayd + 8)));
+        return cnd();
+    }
+
+    internal static unsafe void cnp(Handle_Graphic3d_ClipPlane* Argument)
+    {
+        bfz((Handle_Standard_Transient*)Argument);
+    }
+
+    /// <summary>
+    /// Only the name string at offset 104 of the material aspect is released here.
+    /// </summary>
+    internal static unsafe void cnq(Graphic3d_MaterialAspect* Argument)
+    {
+        bfs((TCollection_AsciiString*)((nint)Argument + 104));
+    }
+
+    internal static unsafe void cnr(std.li* Argument)
+    {
+        cnp((Handle_Graphic3d_ClipPlane*)((nint)Argument + 4));
+    }
+
+    internal static unsafe void cns(std.lj* Argument)
+    {
+        cnp((Handle_Graphic3d_ClipPlane*)((nint)Argument + 4));
+    }
+
+    /// <summary>
+    /// Resets the current viewer's view, passing 1 as the flag, and returns cnd() to the script.
+    /// </summary>
+    internal static unsafe mrb_value reset(mrb_state* mrb, mrb_value self)
+    {
+        doe(cjo((Handle_V3d_View*)((nint)ayd + 8)), 1u);
+        return cnd();
+    }
+
+    internal static unsafe void cnt(Handle_Visual3d_ViewManager* Argument)
+    {
+        bjs((Handle_Graphic3d_StructureManager*)Argument);
+    }
+
+    internal static unsafe void cnu(Handle_Graphic3d_Group* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    [SpecialName]
+    internal static unsafe TopoDS_Vertex* ckw(TopoDS_Vertex* Argument, TopoDS_Vertex* Arg)
+    {
+        bou((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        return Argument;
+    }
+
+    internal static unsafe void cnw(BRepLib_MakeVertex* Argument)
+    {
+        cnx((BRepLib_MakeShape*)Argument);
+    }
+
+    internal static unsafe void coc(Handle_TColgp_HArray1OfPnt* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void coe(Handle_TColStd_HArray1OfBoolean* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void cof(Handle_Geom_BSplineCurve* Argument)
+    {
+        bsb((Handle_Geom_BoundedCurve*)Argument);
+    }
+
+    [SpecialName]
+    internal static unsafe TopoDS_Edge* coh(TopoDS_Edge* Argument, TopoDS_Edge* Arg)
+    {
+        bou((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        return Argument;
+    }
+
+    internal static unsafe void coj(Handle_TColgp_HArray1OfVec* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void cok(Handle_TColStd_HArray1OfReal* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void con(BRepPrim_Wedge* Argument)
+    {
+        coo((BRepPrim_GWedge*)Argument);
+    }
+
+    internal static unsafe void coq(BRepPrimAPI_MakeOneAxis* Argument)
+    {
+        bxe((BRepBuilderAPI_MakeShape*)Argument);
+    }
+
+    internal static unsafe void cor(BRepPrim_Sphere* Argument)
+    {
+        cos((BRepPrim_Revolution*)Argument);
+    }
+
+    internal static unsafe void cot(Handle_Geom2d_Curve* Argument)
+    {
+        brh((Handle_Geom2d_Geometry*)Argument);
+    }
+
+    internal static unsafe void cov(BRepPrim_Cylinder* Argument)
+    {
+        cos((BRepPrim_Revolution*)Argument);
+    }
+
+    internal static unsafe void cox(BRepPrim_Cone* Argument)
+    {
+        cos((BRepPrim_Revolution*)Argument);
+    }
+
+    internal static unsafe void coz(BRepPrim_Torus* Argument)
+    {
+        cos((BRepPrim_Revolution*)Argument);
+    }
+
+    internal static unsafe void cpb(BRepLib_MakeFace* Argument)
+    {
+        cnx((BRepLib_MakeShape*)Argument);
+    }
+
+    internal static unsafe TopoDS_Wire* cpc(TopoDS_Wire* Argument, TopoDS_Wire* Arg)
+    {
+        ckl((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        return Argument;
+    }
+
+    internal static unsafe void cpe(BRepPrimAPI_MakeSweep* Argument)
+    {
+        bxe((BRepBuilderAPI_MakeShape*)Argument);
+    }
+
+    internal static unsafe void cpg(Handle_BRepFill_LocationLaw* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void cph(Handle_TopTools_HArray2OfShape* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void cpk(Handle_Law_S* Argument)
+    {
+        cbq((Handle_Law_BSpFunc*)Argument);
+    }
+
+    internal static unsafe void cpl(Handle_BRepFill_PipeShell* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void cpm(Handle_BRepAdaptor_HArray1OfCurve* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void cpo(Handle_ShapeExtend_WireData* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void cpr(Handle_Geom_BezierSurface* Argument)
+    {
+        bsm((Handle_Geom_BoundedSurface*)Argument);
+    }
+
+    [SpecialName]
+    internal static unsafe TopoDS_Face* cps(TopoDS_Face* Argument, TopoDS_Face* Arg)
+    {
+        bou((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        return Argument;
+    }
+
+    internal static unsafe void cpt(Handle_Geom_BSplineSurface* Argument)
+    {
+        bsm((Handle_Geom_BoundedSurface*)Argument);
+    }
+
+    [SpecialName]
+    internal static unsafe TopoDS_Shell* cpv(TopoDS_Shell* Argument, TopoDS_Shell* Arg)
+    {
+        bou((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        return Argument;
+    }
+
+    internal static unsafe void cpw(BRepLib_MakeShell* Argument)
+    {
+        cnx((BRepLib_MakeShape*)Argument);
+    }
+
+    internal static unsafe void cpx(Handle_Geom_OffsetSurface* Argument)
+    {
+        bsk((Handle_Geom_Surface*)Argument);
+    }
+
+    internal static unsafe void cpz(BRepSweep_Prism* Argument)
+    {
+        bzf((BRepSweep_Translation*)Argument);
+    }
+
+    internal static unsafe void cqc(Handle_Adaptor3d_HCurveOnSurface* Argument)
+    {
+        cam((Handle_Adaptor3d_HCurve*)Argument);
+    }
+
+    internal static unsafe void cqe(BRepBuilderAPI_Copy* Argument)
+    {
+        cqf((BRepBuilderAPI_ModifyShape*)Argument);
+    }
+
+    internal static unsafe void cqh(Handle_BRepTools_Modification* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe TopoDS_Edge* cqi(TopoDS_Edge* Argument, TopoDS_Edge* Arg)
+    {
+        ckl((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        return Argument;
+    }
+
+    internal static unsafe void cqk(TopoDS_Solid* Argument)
+    {
+        bov((TopoDS_Shape*)Argument);
+    }
+
+    internal static unsafe TopoDS_Solid* cqm(TopoDS_Solid* Argument, TopoDS_Solid* Arg)
+    {
+        ckl((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        return Argument;
+    }
+
+    internal static unsafe TopoDS_Face* cqo(TopoDS_Face* Argument, TopoDS_Face* Arg)
+    {
+        ckl((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        return Argument;
+    }
+
+    internal static unsafe void cqp(Handle_Poly_Triangulation* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void cqq(BRepAlgoAPI_Common* Argument)
+    {
+        bzt((BRepAlgoAPI_BooleanOperation*)Argument);
+    }
+
+    internal static unsafe void cqt(IntCurveSurface_HInter* Argument)
+    {
+        cqu((IntCurveSurface_Intersection*)Argument);
+    }
+
+    [SpecialName]
+    internal static unsafe TopoDS_Solid* ckv(TopoDS_Solid* Argument, TopoDS_Solid* Arg)
+    {
+        bou((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        return Argument;
+    }
+
+    internal static unsafe void cqx(Handle_Transfer_FinderProcess* Argument)
+    {
+        bvs((Handle_Transfer_ProcessForFinder*)Argument);
+    }
+
+    internal static unsafe void cqy(Handle_IGESData_IGESModel* Argument)
+    {
+        but((Handle_Interface_InterfaceModel*)Argument);
+    }
+
+    internal static unsafe void cra(Handle_IGESData_Protocol* Argument)
+    {
+        bvv((Handle_Interface_Protocol*)Argument);
+    }
+
+    internal static unsafe void crd(Handle_Interface_NodeOfGeneralLib* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void cre(Handle_IGESData_NodeOfSpecificLib* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void crf(IGESControl_Reader* Argument)
+    {
+        bup((XSControl_Reader*)Argument);
+    }
+
+    internal static unsafe void crg(StlAPI_Writer* Argument)
+    {
+        crh((Handle_StlMesh_Mesh*)((nint)Argument + 24));
+    }
+
+    internal static unsafe void crh(Handle_StlMesh_Mesh* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void crj(Handle_VrmlConverter_Drawer* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void crk(Handle_VrmlConverter_Projector* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void crl(Handle_Vrml_Material* Argument)
+    {
+        bgl((Handle_MMgt_TShared*)Argument);
+    }
+
+    /// <summary>
+    /// Test command that always returns the integer 123 to the script, whatever the arguments.
+    /// </summary>
+    internal static unsafe mrb_value debug2(mrb_state* mrb, mrb_value self)
+    {
+        return cnb(123);
+    }
+
+    internal static unsafe int crn(dl* Argument)
+    {
+        return *(int*)((nint)Argument + 28);
+    }
+
+    /// <summary>
+    /// Builds an iterator from the node pointer at offset 24 of the container; cru instead takes
+    /// the node reached through ctd.
+    /// </summary>
+    internal static unsafe std.le.iterator* crv(std.le* _Right, std.le.iterator* _Result)
+    {
+        ctx(_Result, *(int*)((nint)_Right + 24), _Right);
+        return _Result;
+    }
+
+    internal static unsafe std.le.iterator* cru(std.le* _Right, std.le.iterator* _Result)
+    {
+        ctx(_Result, *(int*)ctd(_Right), _Right);
+        return _Result;
+    }
+
+    internal static unsafe std.lf.iterator* crz(std.lf* _Right, std.lf.iterator* _Result)
+    {
+        csj(_Result, *(int*)cto(_Right), _Right);
+        return _Result;
+    }
+
+    internal static unsafe std.lf.iterator* csa(std.lf* _Right, std.lf.iterator* _Result)
+    {
+        csj(_Result, *(int*)((nint)_Right + 24), _Right);
+        return _Result;
+    }
+
+    /// <summary>
+    /// Fills a key/shape pair: the int key at offset 0, then the shape copied in at offset 4. cnm
+    /// and cnn release that same offset-4 shape.
+    /// </summary>
+    internal static unsafe std.lg* csf(std.lg* Argument, int* _Val1, TopoDS_Shape* _Val2)
+    {
+        *(int*)Argument = *_Val1;
+        bou((TopoDS_Shape*)((nint)Argument + 4), _Val2);
+        return Argument;
+    }
+
+    internal static unsafe std.lh* csg(std.le.iterator* Argument)
+    {
+        std.lh* result = cty(Argument);
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool csi(std.le.const_iterator* Argument, std.le.const_iterator* _Right)
+    {
+        return !cua(Argument, _Right);
+    }
+
+    internal static unsafe std.lf.iterator* csj(std.lf.iterator* Argument)
+    {
+        cud((std.lf.const_iterator*)Argument);
+        return Argument;
+    }
+
+    internal static unsafe std.lj* csk(std.lf.iterator* Argument)
+    {
+        std.lj* result = cue((std.lf.const_iterator*)Argument);
+        return result;
+    }
+
+    /// <summary>
+    /// Before comparing, checks that Argument is attached to a container and belongs to the same
+    /// container as _Right; if not, it calls the invalid-parameter handler. Equality then compares
+    /// the node pointers at offset 4.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool csm(std.lf.const_iterator* Argument, std.lf.const_iterator* _Right)
+    {
+        if (!bfh((std._Iterator_base_aux*)Argument) || !bfg((std._Iterator_base_aux*)Argument, (std._Iterator_base_aux*)_Right))
+        {
+            _invalid_parameter_noinfo();
+        }
+        return *(int*)((nint)Argument + 4) == *(int*)((nint)_Right + 4);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool csn(std.lf.const_iterator* Argument, std.lf.const_iterator* _Right)
+    {
+        return !csm(Argument, _Right);
+    }
+
+    /// <summary>
+    /// Same layout as csf, but the second member is a clip plane handle at offset 4, assigned
+    /// through bji.
+    /// </summary>
+    internal static unsafe std.li* cso(std.li* Argument, int* _Val1, Handle_Graphic3d_ClipPlane* _Val2)
+    {
+        *(int*)Argument = *_Val1;
+        bji((Handle_Graphic3d_ClipPlane*)((nint)Argument + 4), _Val2);
+        return Argument;
+    }
+
+    internal static unsafe std.go* csp(std.dg.iterator* Argument)
+    {
+        std.go* result = cuh(Argument);
+        return result;
+    }
+
+    /// <summary>
+    /// Returns the address 29 bytes into the node, where a one-byte field is read.
+    /// </summary>
+    internal static unsafe sbyte* csw(std.ln._Node* _Pnode)
+    {
+        return (sbyte*)_Pnode + 29L;
+    }
+
+    internal static unsafe int* csx(std.ln._Node* _Pnode)
+    {
+        return ctf(cvd(_Pnode));
+    }
+
+    /// <summary>
+    /// The node's first pointer is at offset 0 and the next at offset 8; csy and csz give the
+    /// address of those slots, not their values.
+    /// </summary>
+    internal static unsafe std.ln._Node** csy(std.ln._Node* _Pnode)
+    {
+        return (std.ln._Node**)_Pnode;
+    }
+
+    internal static unsafe std.ln._Node** csz(std.ln._Node* _Pnode)
+    {
+        return (std.ln._Node**)((nint)_Pnode + 8);
+    }
+
+    internal static unsafe std.le.iterator* cta(std.le* _Left, std.le.iterator* _Result, int* _Keyval)
+    {
+        ctx(_Result, cvj(_Left, _Keyval), _Left);
+        return _Result;
+    }
+
+    internal static unsafe std.lo* ctb(std.le* _Left, std.lo* _Result, int* _Keyval)
+    {
+        cvi(_Left, _Result, _Keyval);
+        return _Result;
+    }
+
+    internal static unsafe std.lp* ctb(std.le* _Left, std.lp* _Result, int* _Keyval)
+    {
+        cvi(_Left, _Result, _Keyval);
+        return _Result;
+    }
+
+    /// <summary>
+    /// The container's head node pointer is read from offset 24, and ctd returns that node's first
+    /// link slot.
+    /// </summary>
+    internal static unsafe std.ln._Node** ctd(std.le* Argument)
+    {
+        return csy((std.ln._Node*)(*(int*)((nint)Argument + 24)));
+    }
+
+    internal static unsafe std.ln._Node** cte(std.le* Argument)
+    {
+        return cvc(*(int*)((nint)Argument + 24));
+    }
+}
