@@ -207,6 +207,12 @@ internal partial class Module1
         return Argument;
     }
 
+    internal static unsafe Handle_Geom_Surface* bra(Handle_Geom_Surface* Argument, Handle_Geom_Surface* aHandle)
+    {
+        bgj((Handle_MMgt_TShared*)Argument, (Handle_MMgt_TShared*)aHandle);
+        return Argument;
+    }
+
     internal static unsafe Poly_Triangulation* clc(Handle_Poly_Triangulation* Argument)
     {
         return (Poly_Triangulation*)cgr((Handle_Standard_Transient*)Argument);
@@ -288,7 +294,7 @@ internal partial class Module1
 
     internal static unsafe void clj(TopTools_MapOfShape* Argument)
     {
-        dlz(Argument);
+        ReleaseMapOfShape(Argument);
     }
 
     internal static unsafe void clk(TopTools_IndexedDataMapOfShapeShape* Argument)
@@ -843,17 +849,17 @@ internal partial class Module1
 
     internal static unsafe void cqx(Handle_Transfer_FinderProcess* Argument)
     {
-        bvs((Handle_Transfer_ProcessForFinder*)Argument);
+        ReleaseTransferProcessForFinderHandle((Handle_Transfer_ProcessForFinder*)Argument);
     }
 
     internal static unsafe void cqy(Handle_IGESData_IGESModel* Argument)
     {
-        but((Handle_Interface_InterfaceModel*)Argument);
+        ReleaseInterfaceModelHandle((Handle_Interface_InterfaceModel*)Argument);
     }
 
     internal static unsafe void cra(Handle_IGESData_Protocol* Argument)
     {
-        bvv((Handle_Interface_Protocol*)Argument);
+        ReleaseInterfaceProtocolHandle((Handle_Interface_Protocol*)Argument);
     }
 
     internal static unsafe void crd(Handle_Interface_NodeOfGeneralLib* Argument)

@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+
+internal static class Program
+{
+    /// <summary>
+    /// The script console: runs each line of standard input through cnl, prints the error text when
+    /// cnl does not return 0, and frees the interpreter with cnk at the end of the input.
+    /// </summary>
+    private static unsafe void Main()
+    {
+        OCCViewer* viewer = Module1.CreateViewer();
+        std.ao errmsg = default;
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            fixed (byte* command = Encoding.UTF8.GetBytes(line + "\0"))
+            {
+                if (Module1.cnl(viewer, (sbyte*)command, &errmsg) != 0)
+                {
+                    Console.WriteLine(Marshal.PtrToStringUTF8(*(int*)&errmsg, *(int*)((nint)(&errmsg) + 4)));
+                }
+            }
+        }
+        Module1.cnk(viewer);
+    }
+}
