@@ -307,7 +307,7 @@ internal partial class Module1
 
     internal static unsafe Standard_Transient* cgr(Handle_Standard_Transient* Argument)
     {
-        return (Standard_Transient*)*(int*)Argument;
+        return cgp(Argument);
     }
 
     internal static unsafe AIS_InteractiveContext* cjp(Handle_AIS_InteractiveContext* Argument)
