@@ -506,8 +506,8 @@ internal partial class Module1
 
     /// <summary>
     /// Frees the interpreter pointer at offset 80 only when it is nonzero, and always reports
-    /// success. The field is not cleared afterwards, so calling this twice frees the same block
-    /// twice.
+    /// success. The field is cleared afterwards, so cnl then finds no interpreter and a second
+    /// call frees nothing.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool cnk(OCCViewer* Argument)
@@ -515,6 +515,7 @@ internal partial class Module1
         if (*(int*)((nint)Argument + 80) != 0)
         {
             @free(*(int*)((nint)Argument + 80));
+            *(int*)((nint)Argument + 80) = 0;
         }
         return true;
     }

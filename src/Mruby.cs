@@ -28,7 +28,10 @@ internal partial class Module1
     private static extern unsafe mrb_value mrb_inspect(mrb_state* mrb, mrb_value obj);
 
     [DllImport("mruby")]
-    private static extern unsafe sbyte* mrb_str_to_cstr(mrb_state* mrb, mrb_value str);
+    private static extern unsafe sbyte* mrb_string_value_ptr(mrb_state* mrb, mrb_value str);
+
+    [DllImport("mruby")]
+    private static extern unsafe nint mrb_string_value_len(mrb_state* mrb, mrb_value str);
 
     /// <summary>MRB_ARGS_ANY(): a method that takes any arguments.</summary>
     internal const int AnyArguments = 1 << 12;
@@ -59,9 +62,10 @@ internal partial class Module1
         {
             return 0;
         }
-        sbyte* text = mrb_str_to_cstr(mrb, mrb_inspect(mrb, new mrb_value { w = *exc }));
+        mrb_value inspected = mrb_inspect(mrb, new mrb_value { w = *exc });
+        sbyte* text = mrb_string_value_ptr(mrb, inspected);
         *exc = 0;
-        int length = MemoryMarshal.CreateReadOnlySpanFromNullTerminated((byte*)text).Length;
+        int length = (int)mrb_string_value_len(mrb, inspected);
         free(*(int*)errmsg);
         *(int*)errmsg = malloc(length + 1);
         new ReadOnlySpan<byte>(text, length).CopyTo(new Span<byte>((void*)*(int*)errmsg, length));

@@ -72,9 +72,12 @@ public unsafe class ViewerTests
         Assert.NotEqual(0, Run(viewer, "nosuch", &errmsg));
         Assert.Contains("NoMethodError", Marshal.PtrToStringUTF8(*(int*)&errmsg, *(int*)((nint)(&errmsg) + 4)));
         Assert.Equal(0, Run(viewer, "update", &errmsg));
+        Assert.Equal(1, Run(viewer, "raise \"a\\0b\"", &errmsg));
+        Assert.Equal("a\0b (RuntimeError)", Marshal.PtrToStringUTF8(*(int*)&errmsg, *(int*)((nint)(&errmsg) + 4)));
 
         Assert.Equal(-1, Run((OCCViewer*)malloc(84), "update", &errmsg));
         Assert.True(cnk(viewer));
+        Assert.Equal(-1, Run(viewer, "update", &errmsg));
     }
 
     [Fact]
