@@ -39,6 +39,9 @@ internal partial class Module1
     /// <summary>The exc field of mrb_state in mruby 3.1 on 64 bits.</summary>
     private const int ExceptionOffset = 48;
 
+    /// <summary>The gc.arena_idx field of mrb_state in mruby 3.1 on 64 bits.</summary>
+    private const int ArenaIndexOffset = 228;
+
     internal static mrb_value cnd()
     {
         return default;
@@ -51,15 +54,19 @@ internal partial class Module1
 
     /// <summary>
     /// Runs the command in the interpreter whose block holds its mrb_state*. An exception goes into
-    /// errmsg as mrb_inspect gives it and is cleared, and 1 is returned; else 0.
+    /// errmsg as mrb_inspect gives it and is cleared, and 1 is returned; else 0. The GC arena is
+    /// restored, so that nothing the command made stays protected from the collector.
     /// </summary>
     internal static unsafe int cgd(int interp, sbyte* command, std.ao* errmsg)
     {
         mrb_state* mrb = *(mrb_state**)interp;
+        int* arenaIndex = (int*)((nint)mrb + ArenaIndexOffset);
+        int arena = *arenaIndex;
         mrb_load_string(mrb, command);
         nint* exc = (nint*)((nint)mrb + ExceptionOffset);
         if (*exc == 0)
         {
+            *arenaIndex = arena;
             return 0;
         }
         mrb_value inspected = mrb_inspect(mrb, new mrb_value { w = *exc });
@@ -70,6 +77,7 @@ internal partial class Module1
         *(int*)errmsg = malloc(length + 1);
         new ReadOnlySpan<byte>(text, length).CopyTo(new Span<byte>((void*)*(int*)errmsg, length));
         *(int*)((nint)errmsg + 4) = length;
+        *arenaIndex = arena;
         return 1;
     }
 }

@@ -74,6 +74,10 @@ public unsafe class ViewerTests
         Assert.Equal(0, Run(viewer, "update", &errmsg));
         Assert.Equal(1, Run(viewer, "raise \"a\\0b\"", &errmsg));
         Assert.Equal("a\0b (RuntimeError)", Marshal.PtrToStringUTF8(*(int*)&errmsg, *(int*)((nint)(&errmsg) + 4)));
+        Run(viewer, "GC.start; $strings = ObjectSpace.count_objects[:T_STRING]", &errmsg);
+        Run(viewer, "'kept' * 2", &errmsg);
+        Run(viewer, "raise 'kept'", &errmsg);
+        Assert.Equal(0, Run(viewer, "GC.start; raise 'kept' if ObjectSpace.count_objects[:T_STRING] > $strings", &errmsg));
 
         Assert.Equal(-1, Run((OCCViewer*)malloc(84), "update", &errmsg));
         Assert.True(cnk(viewer));
