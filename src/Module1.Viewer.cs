@@ -506,11 +506,11 @@ internal partial class Module1
 
     /// <summary>
     /// Frees the interpreter pointer at offset 80 only when it is nonzero, and always reports
-    /// success. The field is cleared afterwards, so cnl then finds no interpreter and a second
+    /// success. The field is cleared afterwards, so RunCommand then finds no interpreter and a second
     /// call frees nothing.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cnk(OCCViewer* Argument)
+    internal static unsafe bool FreeInterpreter(OCCViewer* Argument)
     {
         if (*(int*)((nint)Argument + 80) != 0)
         {
@@ -522,21 +522,21 @@ internal partial class Module1
 
     /// <summary>
     /// Returns -1 when no interpreter exists at offset 80. Otherwise it records the viewer in the
-    /// global ayd before running the command, because the script callbacks (update, redraw, reset,
-    /// redisplay) reach the viewer only through ayd.
+    /// global CurrentViewer before running the command, because the script callbacks (update,
+    /// redraw, reset, redisplay) reach the viewer only through CurrentViewer.
     /// </summary>
-    internal static unsafe int cnl(OCCViewer* Argument, sbyte* command, std.ao* errmsg)
+    internal static unsafe int RunCommand(OCCViewer* Argument, sbyte* command, std.ao* errmsg)
     {
         if (*(int*)((nint)Argument + 80) == 0)
         {
             return -1;
         }
-        ayd = Argument;
-        if (ayd == null)
+        CurrentViewer = Argument;
+        if (CurrentViewer == null)
         {
             return -1;
         }
-        return cgd(*(int*)((nint)Argument + 80), command, errmsg);
+        return RunInInterpreter(*(int*)((nint)Argument + 80), command, errmsg);
     }
 
     internal static unsafe void cnm(std.lg* Argument)
@@ -556,30 +556,31 @@ internal partial class Module1
 
     /// <summary>
     /// Redisplays through the interactive context held by the current viewer; the trailing 1 and 0
-    /// are passed through unchanged. It needs ayd to have been set by cnl.
+    /// are passed through unchanged. It needs CurrentViewer to have been set by RunCommand.
     /// </summary>
     internal static unsafe void redisplay(Handle_AIS_Shape* hashape)
     {
-        dqt(cjp((Handle_AIS_InteractiveContext*)ayd), (Handle_AIS_InteractiveObject*)hashape, 1u, 0u);
+        dqt(cjp((Handle_AIS_InteractiveContext*)CurrentViewer), (Handle_AIS_InteractiveObject*)hashape, 1u, 0u);
     }
 
     /// <summary>
-    /// Script command: refreshes through the interactive context and returns cnd() to the script.
+    /// Script command: refreshes through the interactive context and returns mrb_nil_value() to the
+    /// script.
     /// </summary>
     internal static unsafe mrb_value update(mrb_state* mrb, mrb_value self)
     {
-        dqz(cjp((Handle_AIS_InteractiveContext*)ayd));
-        return cnd();
+        dqz(cjp((Handle_AIS_InteractiveContext*)CurrentViewer));
+        return mrb_nil_value();
     }
 
     /// <summary>
-    /// The view handle is at offset 8 of the viewer. This redraws it and returns cnd() to the
+    /// The view handle is at offset 8 of the viewer. This redraws it and returns mrb_nil_value() to the
     /// script.
     /// </summary>
     internal static unsafe mrb_value redraw(mrb_state* mrb, mrb_value self)
     {
-        dnz(cjo((Handle_V3d_View*)((nint)ayd + 8)));
-        return cnd();
+        dnz(cjo((Handle_V3d_View*)((nint)CurrentViewer + 8)));
+        return mrb_nil_value();
     }
 
     internal static unsafe void cnp(Handle_Graphic3d_ClipPlane* Argument)
@@ -606,12 +607,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Resets the current viewer's view, passing 1 as the flag, and returns cnd() to the script.
+    /// Resets the current viewer's view, passing 1 as the flag, and returns mrb_nil_value() to the
+    /// script.
     /// </summary>
     internal static unsafe mrb_value reset(mrb_state* mrb, mrb_value self)
     {
-        doe(cjo((Handle_V3d_View*)((nint)ayd + 8)), 1u);
-        return cnd();
+        doe(cjo((Handle_V3d_View*)((nint)CurrentViewer + 8)), 1u);
+        return mrb_nil_value();
     }
 
     internal static unsafe void cnt(Handle_Visual3d_ViewManager* Argument)
@@ -908,7 +910,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe mrb_value debug2(mrb_state* mrb, mrb_value self)
     {
-        return cnb(123);
+        return mrb_fixnum_value(123);
     }
 
     internal static unsafe int crn(dl* Argument)

@@ -42,12 +42,12 @@ internal partial class Module1
     /// <summary>The gc.arena_idx field of mrb_state in mruby 3.1 on 64 bits.</summary>
     private const int ArenaIndexOffset = 228;
 
-    internal static mrb_value cnd()
+    internal static mrb_value mrb_nil_value()
     {
         return default;
     }
 
-    internal static mrb_value cnb(int n)
+    internal static mrb_value mrb_fixnum_value(int n)
     {
         return new mrb_value { w = ((nint)n << 1) | 1 };
     }
@@ -57,7 +57,7 @@ internal partial class Module1
     /// errmsg as mrb_inspect gives it and is cleared, and 1 is returned; else 0. The GC arena is
     /// restored, so that nothing the command made stays protected from the collector.
     /// </summary>
-    internal static unsafe int cgd(int interp, sbyte* command, std.ao* errmsg)
+    internal static unsafe int RunInInterpreter(int interp, sbyte* command, std.ao* errmsg)
     {
         mrb_state* mrb = *(mrb_state**)interp;
         int* arenaIndex = (int*)((nint)mrb + ArenaIndexOffset);

@@ -7,7 +7,7 @@ internal struct OCCViewer;
 internal partial class Module1
 {
     /// <summary>The viewer whose script runs; the script commands reach it only through here.</summary>
-    internal static unsafe OCCViewer* ayd;
+    internal static unsafe OCCViewer* CurrentViewer;
 
     private unsafe delegate mrb_value ScriptCommand(mrb_state* mrb, mrb_value self);
 

@@ -5,8 +5,9 @@ using System.Text;
 internal static class Program
 {
     /// <summary>
-    /// The script console: runs each line of standard input through cnl, prints the error text when
-    /// cnl does not return 0, and frees the interpreter with cnk at the end of the input.
+    /// The script console: runs each line of standard input through RunCommand, prints the error
+    /// text when RunCommand does not return 0, and frees the interpreter with FreeInterpreter at
+    /// the end of the input.
     /// </summary>
     private static unsafe void Main()
     {
@@ -17,12 +18,12 @@ internal static class Program
         {
             fixed (byte* command = Encoding.UTF8.GetBytes(line + "\0"))
             {
-                if (Module1.cnl(viewer, (sbyte*)command, &errmsg) != 0)
+                if (Module1.RunCommand(viewer, (sbyte*)command, &errmsg) != 0)
                 {
                     Console.WriteLine(Marshal.PtrToStringUTF8(*(int*)&errmsg, *(int*)((nint)(&errmsg) + 4)));
                 }
             }
         }
-        Module1.cnk(viewer);
+        Module1.FreeInterpreter(viewer);
     }
 }

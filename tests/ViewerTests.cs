@@ -5,7 +5,7 @@ using System.Text;
 using Xunit;
 using static Module1;
 
-// The viewer's ayd and the native heap are process-wide.
+// The current viewer and the native heap are process-wide.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public unsafe class ViewerTests
@@ -14,7 +14,7 @@ public unsafe class ViewerTests
     {
         fixed (byte* text = Encoding.UTF8.GetBytes(command + "\0"))
         {
-            return cnl(viewer, (sbyte*)text, errmsg);
+            return RunCommand(viewer, (sbyte*)text, errmsg);
         }
     }
 
@@ -80,7 +80,7 @@ public unsafe class ViewerTests
         Assert.Equal(0, Run(viewer, "GC.start; raise 'kept' if ObjectSpace.count_objects[:T_STRING] > $strings", &errmsg));
 
         Assert.Equal(-1, Run((OCCViewer*)malloc(84), "update", &errmsg));
-        Assert.True(cnk(viewer));
+        Assert.True(FreeInterpreter(viewer));
         Assert.Equal(-1, Run(viewer, "update", &errmsg));
     }
 
