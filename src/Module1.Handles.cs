@@ -10,49 +10,49 @@ internal unsafe partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Geom_HSequenceOfBSplineSurface* AssignGeomHSequenceOfBSplineSurface(Handle_Geom_HSequenceOfBSplineSurface* self, Handle_Geom_HSequenceOfBSplineSurface* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_TColStd_HSequenceOfInteger* AssignTColStdHSequenceOfInteger(Handle_TColStd_HSequenceOfInteger* self, Handle_TColStd_HSequenceOfInteger* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_IntCurveSurface_SequenceNodeOfSequenceOfPnt* AssignIntCurveSurfaceSequenceNodeOfSequenceOfPnt(Handle_IntCurveSurface_SequenceNodeOfSequenceOfPnt* self, Handle_IntCurveSurface_SequenceNodeOfSequenceOfPnt* aHandle)
     {
-        bmq((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
+        AssignTCollectionSeqNode((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_IntCurveSurface_SequenceNodeOfSequenceOfSeg* AssignIntCurveSurfaceSequenceNodeOfSequenceOfSeg(Handle_IntCurveSurface_SequenceNodeOfSequenceOfSeg* self, Handle_IntCurveSurface_SequenceNodeOfSequenceOfSeg* aHandle)
     {
-        bmq((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
+        AssignTCollectionSeqNode((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Adaptor3d_HCurve* AssignAdaptor3dHCurve(Handle_Adaptor3d_HCurve* self, Handle_Adaptor3d_HCurve* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Adaptor3d_HSurface* AssignAdaptor3dHSurface(Handle_Adaptor3d_HSurface* self, Handle_Adaptor3d_HSurface* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Message_SequenceNodeOfSequenceOfProgressScale* AssignMessageSequenceNodeOfSequenceOfProgressScale(Handle_Message_SequenceNodeOfSequenceOfProgressScale* self, Handle_Message_SequenceNodeOfSequenceOfProgressScale* aHandle)
     {
-        bmq((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
+        AssignTCollectionSeqNode((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
         return self;
     }
 
@@ -65,14 +65,14 @@ internal unsafe partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_TCollection_HAsciiString* AssignTCollectionHAsciiString(Handle_TCollection_HAsciiString* self, Handle_TCollection_HAsciiString* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_TCollection_HExtendedString* AssignTCollectionHExtendedString(Handle_TCollection_HExtendedString* self, Handle_TCollection_HExtendedString* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
@@ -91,21 +91,21 @@ internal unsafe partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_Schema* AssignStorageSchema(Handle_Storage_Schema* self, Handle_Storage_Schema* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_TypedCallBack* AssignStorageTypedCallBack(Handle_Storage_TypedCallBack* self, Handle_Storage_TypedCallBack* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_DataMapNodeOfMapOfCallBack* AssignStorageDataMapNodeOfMapOfCallBack(Handle_Storage_DataMapNodeOfMapOfCallBack* self, Handle_Storage_DataMapNodeOfMapOfCallBack* aHandle)
     {
-        bgm((Handle_TCollection_MapNode*)self, (Handle_TCollection_MapNode*)aHandle);
+        AssignTCollectionMapNode((Handle_TCollection_MapNode*)self, (Handle_TCollection_MapNode*)aHandle);
         return self;
     }
 
@@ -117,77 +117,77 @@ internal unsafe partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_CallBack* AssignStorageCallBack(Handle_Storage_CallBack* self, Handle_Storage_CallBack* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_HArrayOfSchema* AssignStorageHArrayOfSchema(Handle_Storage_HArrayOfSchema* self, Handle_Storage_HArrayOfSchema* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_Data* AssignStorageData(Handle_Storage_Data* self, Handle_Storage_Data* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_HeaderData* AssignStorageHeaderData(Handle_Storage_HeaderData* self, Handle_Storage_HeaderData* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_TypeData* AssignStorageTypeData(Handle_Storage_TypeData* self, Handle_Storage_TypeData* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_RootData* AssignStorageRootData(Handle_Storage_RootData* self, Handle_Storage_RootData* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_TColStd_HSequenceOfAsciiString* AssignTColStdHSequenceOfAsciiString(Handle_TColStd_HSequenceOfAsciiString* self, Handle_TColStd_HSequenceOfAsciiString* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_InternalData* AssignStorageInternalData(Handle_Storage_InternalData* self, Handle_Storage_InternalData* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_HSeqOfRoot* AssignStorageHSeqOfRoot(Handle_Storage_HSeqOfRoot* self, Handle_Storage_HSeqOfRoot* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_Root* AssignStorageRoot(Handle_Storage_Root* self, Handle_Storage_Root* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_HPArray* AssignStorageHPArray(Handle_Storage_HPArray* self, Handle_Storage_HPArray* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
@@ -200,48 +200,48 @@ internal unsafe partial class Module1
 
     internal static void ReleaseStorageSchemaHandle(Handle_Storage_Schema* self)
     {
-        bgl((Handle_MMgt_TShared*)self);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Storage_SequenceNodeOfSeqOfRoot* AssignStorageSequenceNodeOfSeqOfRoot(Handle_Storage_SequenceNodeOfSeqOfRoot* self, Handle_Storage_SequenceNodeOfSeqOfRoot* aHandle)
     {
-        bmq((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
+        AssignTCollectionSeqNode((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_PTopoDS_TShape* AssignPTopoDSTShape(Handle_PTopoDS_TShape* self, Handle_PTopoDS_TShape* aHandle)
     {
-        bfr((Handle_Standard_Persistent*)self, (Handle_Standard_Persistent*)aHandle);
+        AssignStandardPersistent((Handle_Standard_Persistent*)self, (Handle_Standard_Persistent*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_PTopLoc_ItemLocation* AssignPTopLocItemLocation(Handle_PTopLoc_ItemLocation* self, Handle_PTopLoc_ItemLocation* aHandle)
     {
-        bfr((Handle_Standard_Persistent*)self, (Handle_Standard_Persistent*)aHandle);
+        AssignStandardPersistent((Handle_Standard_Persistent*)self, (Handle_Standard_Persistent*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_PTopLoc_Datum3D* AssignPTopLocDatum3D(Handle_PTopLoc_Datum3D* self, Handle_PTopLoc_Datum3D* aHandle)
     {
-        bfr((Handle_Standard_Persistent*)self, (Handle_Standard_Persistent*)aHandle);
+        AssignStandardPersistent((Handle_Standard_Persistent*)self, (Handle_Standard_Persistent*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_PCollection_HAsciiString* AssignPCollectionHAsciiString(Handle_PCollection_HAsciiString* self, Handle_PCollection_HAsciiString* aHandle)
     {
-        bfr((Handle_Standard_Persistent*)self, (Handle_Standard_Persistent*)aHandle);
+        AssignStandardPersistent((Handle_Standard_Persistent*)self, (Handle_Standard_Persistent*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_PTColStd_DataMapNodeOfTransientPersistentMap* AssignPTColStdDataMapNodeOfTransientPersistentMap(Handle_PTColStd_DataMapNodeOfTransientPersistentMap* self, Handle_PTColStd_DataMapNodeOfTransientPersistentMap* aHandle)
     {
-        bgm((Handle_TCollection_MapNode*)self, (Handle_TCollection_MapNode*)aHandle);
+        AssignTCollectionMapNode((Handle_TCollection_MapNode*)self, (Handle_TCollection_MapNode*)aHandle);
         return self;
     }
 
@@ -253,7 +253,7 @@ internal unsafe partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_IFSelect_WorkSession* AssignIFSelectWorkSession(Handle_IFSelect_WorkSession* self, Handle_IFSelect_WorkSession* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
@@ -266,13 +266,13 @@ internal unsafe partial class Module1
 
     internal static void ReleaseIFSelectWorkSessionHandle(Handle_IFSelect_WorkSession* self)
     {
-        bgl((Handle_MMgt_TShared*)self);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_TColStd_SequenceNodeOfSequenceOfTransient* AssignTColStdSequenceNodeOfSequenceOfTransient(Handle_TColStd_SequenceNodeOfSequenceOfTransient* self, Handle_TColStd_SequenceNodeOfSequenceOfTransient* aHandle)
     {
-        bmq((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
+        AssignTCollectionSeqNode((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
         return self;
     }
 
@@ -284,7 +284,7 @@ internal unsafe partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_TopTools_SequenceNodeOfSequenceOfShape* AssignTopToolsSequenceNodeOfSequenceOfShape(Handle_TopTools_SequenceNodeOfSequenceOfShape* self, Handle_TopTools_SequenceNodeOfSequenceOfShape* aHandle)
     {
-        bmq((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
+        AssignTCollectionSeqNode((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
         return self;
     }
 
@@ -296,14 +296,14 @@ internal unsafe partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Interface_InterfaceModel* AssignInterfaceModel(Handle_Interface_InterfaceModel* self, Handle_Interface_InterfaceModel* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_TColStd_HSequenceOfTransient* AssignTColStdHSequenceOfTransient(Handle_TColStd_HSequenceOfTransient* self, Handle_TColStd_HSequenceOfTransient* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
@@ -321,13 +321,13 @@ internal unsafe partial class Module1
 
     internal static void ReleaseInterfaceModelHandle(Handle_Interface_InterfaceModel* self)
     {
-        bgl((Handle_MMgt_TShared*)self);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_XSControl_Controller* AssignXSControlController(Handle_XSControl_Controller* self, Handle_XSControl_Controller* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
@@ -340,48 +340,48 @@ internal unsafe partial class Module1
 
     internal static void ReleaseXSControlControllerHandle(Handle_XSControl_Controller* self)
     {
-        bgl((Handle_MMgt_TShared*)self);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_MoniTool_Profile* AssignMoniToolProfile(Handle_MoniTool_Profile* self, Handle_MoniTool_Profile* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Dico_DictionaryOfTransient* AssignDicoDictionaryOfTransient(Handle_Dico_DictionaryOfTransient* self, Handle_Dico_DictionaryOfTransient* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_MoniTool_Option* AssignMoniToolOption(Handle_MoniTool_Option* self, Handle_MoniTool_Option* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_IFSelect_WorkLibrary* AssignIFSelectWorkLibrary(Handle_IFSelect_WorkLibrary* self, Handle_IFSelect_WorkLibrary* aHandle)
     {
-        bfy((Handle_Standard_Transient*)self, (Handle_Standard_Transient*)aHandle);
+        AssignStandardTransient((Handle_Standard_Transient*)self, (Handle_Standard_Transient*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Interface_Protocol* AssignInterfaceProtocol(Handle_Interface_Protocol* self, Handle_Interface_Protocol* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_MoniTool_SignText* AssignMoniToolSignText(Handle_MoniTool_SignText* self, Handle_MoniTool_SignText* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
@@ -394,7 +394,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseMoniToolSignTextHandle(Handle_MoniTool_SignText* self)
     {
-        bgl((Handle_MMgt_TShared*)self);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -412,7 +412,7 @@ internal unsafe partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Transfer_ActorOfProcessForTransient* AssignActorOfProcessForTransient(Handle_Transfer_ActorOfProcessForTransient* self, Handle_Transfer_ActorOfProcessForTransient* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
@@ -425,13 +425,13 @@ internal unsafe partial class Module1
 
     internal static void ReleaseActorOfProcessForTransientHandle(Handle_Transfer_ActorOfProcessForTransient* self)
     {
-        bgl((Handle_MMgt_TShared*)self);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Transfer_ActorOfProcessForFinder* AssignActorOfProcessForFinder(Handle_Transfer_ActorOfProcessForFinder* self, Handle_Transfer_ActorOfProcessForFinder* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
@@ -444,34 +444,34 @@ internal unsafe partial class Module1
 
     internal static void ReleaseActorOfProcessForFinderHandle(Handle_Transfer_ActorOfProcessForFinder* self)
     {
-        bgl((Handle_MMgt_TShared*)self);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_TColStd_HSequenceOfHAsciiString* AssignTColStdHSequenceOfHAsciiString(Handle_TColStd_HSequenceOfHAsciiString* self, Handle_TColStd_HSequenceOfHAsciiString* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_TColStd_SequenceNodeOfSequenceOfInteger* AssignTColStdSequenceNodeOfSequenceOfInteger(Handle_TColStd_SequenceNodeOfSequenceOfInteger* self, Handle_TColStd_SequenceNodeOfSequenceOfInteger* aHandle)
     {
-        bmq((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
+        AssignTCollectionSeqNode((Handle_TCollection_SeqNode*)self, (Handle_TCollection_SeqNode*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Interface_HArray1OfHAsciiString* AssignInterfaceHArray1OfHAsciiString(Handle_Interface_HArray1OfHAsciiString* self, Handle_Interface_HArray1OfHAsciiString* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Transfer_ProcessForFinder* AssignTransferProcessForFinder(Handle_Transfer_ProcessForFinder* self, Handle_Transfer_ProcessForFinder* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
@@ -484,7 +484,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseTransferProcessForFinderHandle(Handle_Transfer_ProcessForFinder* self)
     {
-        bgl((Handle_MMgt_TShared*)self);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)self);
     }
 
     internal static void DestroyIGESControlController(IGESControl_Controller* self)
@@ -501,62 +501,62 @@ internal unsafe partial class Module1
 
     internal static void ReleaseInterfaceProtocolHandle(Handle_Interface_Protocol* self)
     {
-        bgl((Handle_MMgt_TShared*)self);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Interface_NodeOfGeneralLib* AssignInterfaceNodeOfGeneralLib(Handle_Interface_NodeOfGeneralLib* self, Handle_Interface_NodeOfGeneralLib* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Interface_GeneralModule* AssignInterfaceGeneralModule(Handle_Interface_GeneralModule* self, Handle_Interface_GeneralModule* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Interface_GlobalNodeOfGeneralLib* AssignInterfaceGlobalNodeOfGeneralLib(Handle_Interface_GlobalNodeOfGeneralLib* self, Handle_Interface_GlobalNodeOfGeneralLib* aHandle)
     {
-        bfy((Handle_Standard_Transient*)self, (Handle_Standard_Transient*)aHandle);
+        AssignStandardTransient((Handle_Standard_Transient*)self, (Handle_Standard_Transient*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_IGESData_NodeOfSpecificLib* AssignIGESDataNodeOfSpecificLib(Handle_IGESData_NodeOfSpecificLib* self, Handle_IGESData_NodeOfSpecificLib* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_IGESData_IGESEntity* AssignIGESDataIGESEntity(Handle_IGESData_IGESEntity* self, Handle_IGESData_IGESEntity* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_IGESData_SpecificModule* AssignIGESDataSpecificModule(Handle_IGESData_SpecificModule* self, Handle_IGESData_SpecificModule* aHandle)
     {
-        bfy((Handle_Standard_Transient*)self, (Handle_Standard_Transient*)aHandle);
+        AssignStandardTransient((Handle_Standard_Transient*)self, (Handle_Standard_Transient*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_IGESData_GlobalNodeOfSpecificLib* AssignIGESDataGlobalNodeOfSpecificLib(Handle_IGESData_GlobalNodeOfSpecificLib* self, Handle_IGESData_GlobalNodeOfSpecificLib* aHandle)
     {
-        bfy((Handle_Standard_Transient*)self, (Handle_Standard_Transient*)aHandle);
+        AssignStandardTransient((Handle_Standard_Transient*)self, (Handle_Standard_Transient*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_MoniTool_TypedValue* AssignMoniToolTypedValue(Handle_MoniTool_TypedValue* self, Handle_MoniTool_TypedValue* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
@@ -569,7 +569,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseMoniToolTypedValueHandle(Handle_MoniTool_TypedValue* self)
     {
-        bgl((Handle_MMgt_TShared*)self);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -587,21 +587,21 @@ internal unsafe partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_TColStd_HArray1OfAsciiString* AssignTColStdHArray1OfAsciiString(Handle_TColStd_HArray1OfAsciiString* self, Handle_TColStd_HArray1OfAsciiString* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Dico_DictionaryOfInteger* AssignDicoDictionaryOfInteger(Handle_Dico_DictionaryOfInteger* self, Handle_Dico_DictionaryOfInteger* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Message_Messenger* AssignMessageMessenger(Handle_Message_Messenger* self, Handle_Message_Messenger* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
@@ -615,49 +615,49 @@ internal unsafe partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_StepRepr_RepresentationContext* AssignStepReprRepresentationContext(Handle_StepRepr_RepresentationContext* self, Handle_StepRepr_RepresentationContext* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_StlMesh_Mesh* AssignStlMeshMesh(Handle_StlMesh_Mesh* self, Handle_StlMesh_Mesh* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_VrmlConverter_Drawer* AssignVrmlConverterDrawer(Handle_VrmlConverter_Drawer* self, Handle_VrmlConverter_Drawer* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_VrmlConverter_Projector* AssignVrmlConverterProjector(Handle_VrmlConverter_Projector* self, Handle_VrmlConverter_Projector* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Vrml_Material* AssignVrmlMaterial(Handle_Vrml_Material* self, Handle_Vrml_Material* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Quantity_HArray1OfColor* AssignQuantityHArray1OfColor(Handle_Quantity_HArray1OfColor* self, Handle_Quantity_HArray1OfColor* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)self, (Handle_MMgt_TShared*)aHandle);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_TopTools_ListNodeOfListOfShape* AssignTopToolsListNodeOfListOfShape(Handle_TopTools_ListNodeOfListOfShape* self, Handle_TopTools_ListNodeOfListOfShape* aHandle)
     {
-        bgm((Handle_TCollection_MapNode*)self, (Handle_TCollection_MapNode*)aHandle);
+        AssignTCollectionMapNode((Handle_TCollection_MapNode*)self, (Handle_TCollection_MapNode*)aHandle);
         return self;
     }
 
@@ -669,7 +669,7 @@ internal unsafe partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_TopTools_StdMapNodeOfMapOfShape* AssignTopToolsStdMapNodeOfMapOfShape(Handle_TopTools_StdMapNodeOfMapOfShape* self, Handle_TopTools_StdMapNodeOfMapOfShape* aHandle)
     {
-        bgm((Handle_TCollection_MapNode*)self, (Handle_TCollection_MapNode*)aHandle);
+        AssignTCollectionMapNode((Handle_TCollection_MapNode*)self, (Handle_TCollection_MapNode*)aHandle);
         return self;
     }
 

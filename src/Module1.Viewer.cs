@@ -11,13 +11,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Handle_TopoDS_TShape* cjs(Handle_TopoDS_TShape* Argument, Handle_TopoDS_TShape* aHandle)
     {
-        doh((Handle_Standard_Transient*)Argument, cgp((Handle_Standard_Transient*)aHandle));
+        AssignStandardTransient((Handle_Standard_Transient*)Argument, AccessStandardTransient((Handle_Standard_Transient*)aHandle));
         return Argument;
     }
 
     internal static unsafe TopoDS_TShape* cjt(Handle_TopoDS_TShape* Argument)
     {
-        return (TopoDS_TShape*)cgr((Handle_Standard_Transient*)Argument);
+        return (TopoDS_TShape*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
     internal static unsafe TopLoc_SListOfItemLocation* cju(TopLoc_SListOfItemLocation* Argument, TopLoc_SListOfItemLocation* Other)
@@ -49,12 +49,12 @@ internal partial class Module1
 
     internal static unsafe uint ckb(TopoDS_Shape* Argument)
     {
-        return cgo((Handle_Standard_Transient*)Argument);
+        return StandardTransientHandleIsNull((Handle_Standard_Transient*)Argument);
     }
 
     internal static unsafe void ckc(TopoDS_Shape* Argument)
     {
-        cgn((Handle_Standard_Transient*)Argument);
+        StandardTransientHandleNullify((Handle_Standard_Transient*)Argument);
     }
 
     /// <summary>
@@ -92,13 +92,13 @@ internal partial class Module1
 
     internal static unsafe Handle_Prs3d_Presentation* bpb(Handle_Prs3d_Presentation* Argument, Prs3d_Presentation* anItem)
     {
-        blx((Handle_Graphic3d_Structure*)Argument, (Graphic3d_Structure*)anItem);
+        AssignGraphic3dStructure((Handle_Graphic3d_Structure*)Argument, (Graphic3d_Structure*)anItem);
         return Argument;
     }
 
     internal static unsafe Prs3d_Presentation* cki(Handle_Prs3d_Presentation* Argument)
     {
-        return (Prs3d_Presentation*)cgr((Handle_Standard_Transient*)Argument);
+        return (Prs3d_Presentation*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
     internal static unsafe uint ckj(AIS_InteractiveObject* Argument)
@@ -137,7 +137,7 @@ internal partial class Module1
 
     internal static unsafe Handle_Geom_Geometry* bqg(Handle_Geom_Geometry* Argument, Geom_Geometry* anItem)
     {
-        bgj((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
+        AssignMMgtTShared((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
         return Argument;
     }
 
@@ -187,7 +187,7 @@ internal partial class Module1
 
     internal static unsafe Handle_TopoDS_TCompound* bqz(Handle_TopoDS_TCompound* Argument, TopoDS_TCompound* anItem)
     {
-        bom((Handle_TopoDS_TShape*)Argument, (TopoDS_TShape*)anItem);
+        AssignTopoDSTShape((Handle_TopoDS_TShape*)Argument, (TopoDS_TShape*)anItem);
         return Argument;
     }
 
@@ -198,7 +198,7 @@ internal partial class Module1
 
     internal static unsafe void clb(Handle_TopoDS_TCompound* Argument)
     {
-        bot((Handle_TopoDS_TShape*)Argument);
+        ReleaseTopoDSTShapeHandle((Handle_TopoDS_TShape*)Argument);
     }
 
     internal static unsafe Handle_Geom_Surface* bra(Handle_Geom_Surface* Argument, Geom_Surface* anItem)
@@ -209,13 +209,13 @@ internal partial class Module1
 
     internal static unsafe Handle_Geom_Surface* bra(Handle_Geom_Surface* Argument, Handle_Geom_Surface* aHandle)
     {
-        bgj((Handle_MMgt_TShared*)Argument, (Handle_MMgt_TShared*)aHandle);
+        AssignMMgtTShared((Handle_MMgt_TShared*)Argument, (Handle_MMgt_TShared*)aHandle);
         return Argument;
     }
 
     internal static unsafe Poly_Triangulation* clc(Handle_Poly_Triangulation* Argument)
     {
-        return (Poly_Triangulation*)cgr((Handle_Standard_Transient*)Argument);
+        return (Poly_Triangulation*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
     internal static unsafe Handle_Geom_Curve* brc(Handle_Geom_Curve* Argument, Geom_Curve* anItem)
@@ -226,13 +226,13 @@ internal partial class Module1
 
     internal static unsafe Handle_Message_ProgressIndicator* brr(Handle_Message_ProgressIndicator* Argument, Message_ProgressIndicator* anItem)
     {
-        bgj((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
+        AssignMMgtTShared((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
         return Argument;
     }
 
     internal static unsafe void cld(Handle_Message_ProgressIndicator* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe Handle_Geom_BoundedCurve* bry(Handle_Geom_BoundedCurve* Argument, Geom_BoundedCurve* anItem)
@@ -261,7 +261,7 @@ internal partial class Module1
 
     internal static unsafe Handle_Geom_BezierSurface* clf(Handle_Geom_BezierSurface* Argument, Geom_BezierSurface* anItem)
     {
-        doh((Handle_Standard_Transient*)Argument, (Standard_Transient*)anItem);
+        AssignStandardTransient((Handle_Standard_Transient*)Argument, (Standard_Transient*)anItem);
         return Argument;
     }
 
@@ -323,7 +323,7 @@ internal partial class Module1
 
     internal static unsafe Handle_Law_Function* byb(Handle_Law_Function* Argument, Law_Function* anItem)
     {
-        bgj((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
+        AssignMMgtTShared((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
         return Argument;
     }
 
@@ -339,7 +339,7 @@ internal partial class Module1
 
     internal static unsafe Handle_LocOpe_ProjectedWires* bzz(Handle_LocOpe_ProjectedWires* Argument)
     {
-        bgj((Handle_MMgt_TShared*)Argument);
+        ConstructMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
         return Argument;
     }
 
@@ -351,18 +351,18 @@ internal partial class Module1
 
     internal static unsafe Handle_LocOpe_WiresOnShape* cls(Handle_LocOpe_WiresOnShape* Argument, LocOpe_WiresOnShape* anItem)
     {
-        doh((Handle_Standard_Transient*)Argument, (Standard_Transient*)anItem);
+        AssignStandardTransient((Handle_Standard_Transient*)Argument, (Standard_Transient*)anItem);
         return Argument;
     }
 
     internal static unsafe LocOpe_WiresOnShape* clt(Handle_LocOpe_WiresOnShape* Argument)
     {
-        return (LocOpe_WiresOnShape*)cgr((Handle_Standard_Transient*)Argument);
+        return (LocOpe_WiresOnShape*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
     internal static unsafe void cly(Handle_LocOpe_WiresOnShape* Argument)
     {
-        cac((Handle_LocOpe_ProjectedWires*)Argument);
+        ReleaseLocOpeProjectedWiresHandle((Handle_LocOpe_ProjectedWires*)Argument);
     }
 
     internal static unsafe void cmb(BRepFeat_SplitShape* Argument, TopoDS_Edge* E, TopoDS_Face* F)
@@ -414,7 +414,7 @@ internal partial class Module1
 
     internal static unsafe void cmm(Handle_TopTools_HSequenceOfShape* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void cmo(TopoDS_Compound* Argument)
@@ -424,28 +424,28 @@ internal partial class Module1
 
     internal static unsafe ShapeAnalysis_Wire* cmp(Handle_ShapeAnalysis_Wire* Argument)
     {
-        return (ShapeAnalysis_Wire*)cgr((Handle_Standard_Transient*)Argument);
+        return (ShapeAnalysis_Wire*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
     internal static unsafe void cmq(Handle_ShapeBuild_ReShape* Argument)
     {
-        cbh((Handle_BRepTools_ReShape*)Argument);
+        ReleaseBRepToolsReShapeHandle((Handle_BRepTools_ReShape*)Argument);
     }
 
     internal static unsafe void cmr(Handle_ShapeExtend_BasicMsgRegistrator* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe Handle_ShapeExtend_WireData* cbj(Handle_ShapeExtend_WireData* Argument, ShapeExtend_WireData* anItem)
     {
-        bgj((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
+        AssignMMgtTShared((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
         return Argument;
     }
 
     internal static unsafe ShapeExtend_WireData* cms(Handle_ShapeExtend_WireData* Argument)
     {
-        return (ShapeExtend_WireData*)cgr((Handle_Standard_Transient*)Argument);
+        return (ShapeExtend_WireData*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
     /// <summary>
@@ -468,7 +468,7 @@ internal partial class Module1
 
     internal static unsafe void cmw(Handle_ShapeFix_Edge* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe Handle_Law_BSpFunc* cbn(Handle_Law_BSpFunc* Argument, Law_BSpFunc* anItem)
@@ -485,23 +485,23 @@ internal partial class Module1
 
     internal static unsafe Law_S* cmx(Handle_Law_S* Argument)
     {
-        return (Law_S*)cgr((Handle_Standard_Transient*)Argument);
+        return (Law_S*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
     internal static unsafe Handle_Graphic3d_AspectText3d* cby(Handle_Graphic3d_AspectText3d* Argument, Graphic3d_AspectText3d* anItem)
     {
-        bgj((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
+        AssignMMgtTShared((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
         return Argument;
     }
 
     internal static unsafe Graphic3d_AspectText3d* cmy(Handle_Graphic3d_AspectText3d* Argument)
     {
-        return (Graphic3d_AspectText3d*)cgr((Handle_Standard_Transient*)Argument);
+        return (Graphic3d_AspectText3d*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
     internal static unsafe void cmz(Handle_Graphic3d_AspectText3d* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     /// <summary>
@@ -551,7 +551,7 @@ internal partial class Module1
 
     internal static unsafe void cno(Handle_AIS_Shape* Argument)
     {
-        bol((Handle_AIS_InteractiveObject*)Argument);
+        ReleaseAISInteractiveObjectHandle((Handle_AIS_InteractiveObject*)Argument);
     }
 
     /// <summary>
@@ -560,7 +560,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void redisplay(Handle_AIS_Shape* hashape)
     {
-        dqt(cjp((Handle_AIS_InteractiveContext*)CurrentViewer), (Handle_AIS_InteractiveObject*)hashape, 1u, 0u);
+        dqt(AccessAISInteractiveContext((Handle_AIS_InteractiveContext*)CurrentViewer), (Handle_AIS_InteractiveObject*)hashape, 1u, 0u);
     }
 
     /// <summary>
@@ -569,7 +569,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe mrb_value update(mrb_state* mrb, mrb_value self)
     {
-        dqz(cjp((Handle_AIS_InteractiveContext*)CurrentViewer));
+        dqz(AccessAISInteractiveContext((Handle_AIS_InteractiveContext*)CurrentViewer));
         return mrb_nil_value();
     }
 
@@ -579,13 +579,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe mrb_value redraw(mrb_state* mrb, mrb_value self)
     {
-        dnz(cjo((Handle_V3d_View*)((nint)CurrentViewer + 8)));
+        dnz(AccessV3dView((Handle_V3d_View*)((nint)CurrentViewer + 8)));
         return mrb_nil_value();
     }
 
     internal static unsafe void cnp(Handle_Graphic3d_ClipPlane* Argument)
     {
-        bfz((Handle_Standard_Transient*)Argument);
+        ReleaseStandardTransientHandle((Handle_Standard_Transient*)Argument);
     }
 
     /// <summary>
@@ -612,18 +612,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe mrb_value reset(mrb_state* mrb, mrb_value self)
     {
-        doe(cjo((Handle_V3d_View*)((nint)CurrentViewer + 8)), 1u);
+        doe(AccessV3dView((Handle_V3d_View*)((nint)CurrentViewer + 8)), 1u);
         return mrb_nil_value();
     }
 
     internal static unsafe void cnt(Handle_Visual3d_ViewManager* Argument)
     {
-        bjs((Handle_Graphic3d_StructureManager*)Argument);
+        ReleaseGraphic3dStructureManagerHandle((Handle_Graphic3d_StructureManager*)Argument);
     }
 
     internal static unsafe void cnu(Handle_Graphic3d_Group* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     [SpecialName]
@@ -640,17 +640,17 @@ internal partial class Module1
 
     internal static unsafe void coc(Handle_TColgp_HArray1OfPnt* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void coe(Handle_TColStd_HArray1OfBoolean* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void cof(Handle_Geom_BSplineCurve* Argument)
     {
-        bsb((Handle_Geom_BoundedCurve*)Argument);
+        ReleaseGeomBoundedCurveHandle((Handle_Geom_BoundedCurve*)Argument);
     }
 
     [SpecialName]
@@ -662,12 +662,12 @@ internal partial class Module1
 
     internal static unsafe void coj(Handle_TColgp_HArray1OfVec* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void cok(Handle_TColStd_HArray1OfReal* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void con(BRepPrim_Wedge* Argument)
@@ -687,7 +687,7 @@ internal partial class Module1
 
     internal static unsafe void cot(Handle_Geom2d_Curve* Argument)
     {
-        brh((Handle_Geom2d_Geometry*)Argument);
+        ReleaseGeom2dGeometryHandle((Handle_Geom2d_Geometry*)Argument);
     }
 
     internal static unsafe void cov(BRepPrim_Cylinder* Argument)
@@ -723,37 +723,37 @@ internal partial class Module1
 
     internal static unsafe void cpg(Handle_BRepFill_LocationLaw* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void cph(Handle_TopTools_HArray2OfShape* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void cpk(Handle_Law_S* Argument)
     {
-        cbq((Handle_Law_BSpFunc*)Argument);
+        ReleaseLawBSpFuncHandle((Handle_Law_BSpFunc*)Argument);
     }
 
     internal static unsafe void cpl(Handle_BRepFill_PipeShell* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void cpm(Handle_BRepAdaptor_HArray1OfCurve* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void cpo(Handle_ShapeExtend_WireData* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void cpr(Handle_Geom_BezierSurface* Argument)
     {
-        bsm((Handle_Geom_BoundedSurface*)Argument);
+        ReleaseGeomBoundedSurfaceHandle((Handle_Geom_BoundedSurface*)Argument);
     }
 
     [SpecialName]
@@ -765,7 +765,7 @@ internal partial class Module1
 
     internal static unsafe void cpt(Handle_Geom_BSplineSurface* Argument)
     {
-        bsm((Handle_Geom_BoundedSurface*)Argument);
+        ReleaseGeomBoundedSurfaceHandle((Handle_Geom_BoundedSurface*)Argument);
     }
 
     [SpecialName]
@@ -782,7 +782,7 @@ internal partial class Module1
 
     internal static unsafe void cpx(Handle_Geom_OffsetSurface* Argument)
     {
-        bsk((Handle_Geom_Surface*)Argument);
+        ReleaseGeomSurfaceHandle((Handle_Geom_Surface*)Argument);
     }
 
     internal static unsafe void cpz(BRepSweep_Prism* Argument)
@@ -792,7 +792,7 @@ internal partial class Module1
 
     internal static unsafe void cqc(Handle_Adaptor3d_HCurveOnSurface* Argument)
     {
-        cam((Handle_Adaptor3d_HCurve*)Argument);
+        ReleaseAdaptor3dHCurveHandle((Handle_Adaptor3d_HCurve*)Argument);
     }
 
     internal static unsafe void cqe(BRepBuilderAPI_Copy* Argument)
@@ -802,7 +802,7 @@ internal partial class Module1
 
     internal static unsafe void cqh(Handle_BRepTools_Modification* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe TopoDS_Edge* cqi(TopoDS_Edge* Argument, TopoDS_Edge* Arg)
@@ -830,7 +830,7 @@ internal partial class Module1
 
     internal static unsafe void cqp(Handle_Poly_Triangulation* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void cqq(BRepAlgoAPI_Common* Argument)
@@ -867,12 +867,12 @@ internal partial class Module1
 
     internal static unsafe void crd(Handle_Interface_NodeOfGeneralLib* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void cre(Handle_IGESData_NodeOfSpecificLib* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void crf(IGESControl_Reader* Argument)
@@ -887,22 +887,22 @@ internal partial class Module1
 
     internal static unsafe void crh(Handle_StlMesh_Mesh* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void crj(Handle_VrmlConverter_Drawer* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void crk(Handle_VrmlConverter_Projector* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     internal static unsafe void crl(Handle_Vrml_Material* Argument)
     {
-        bgl((Handle_MMgt_TShared*)Argument);
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     /// <summary>
@@ -1004,12 +1004,12 @@ internal partial class Module1
 
     /// <summary>
     /// Same layout as csf, but the second member is a clip plane handle at offset 4, assigned
-    /// through bji.
+    /// through AssignGraphic3dClipPlane.
     /// </summary>
     internal static unsafe std.li* cso(std.li* Argument, int* _Val1, Handle_Graphic3d_ClipPlane* _Val2)
     {
         *(int*)Argument = *_Val1;
-        bji((Handle_Graphic3d_ClipPlane*)((nint)Argument + 4), _Val2);
+        AssignGraphic3dClipPlane((Handle_Graphic3d_ClipPlane*)((nint)Argument + 4), _Val2);
         return Argument;
     }
 

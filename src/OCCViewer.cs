@@ -21,8 +21,8 @@ internal partial class Module1
     internal static unsafe OCCViewer* CreateViewer()
     {
         var viewer = (OCCViewer*)malloc(84);
-        doh((Handle_Standard_Transient*)viewer, (Standard_Transient*)malloc(16));
-        doh((Handle_Standard_Transient*)((nint)viewer + 8), (Standard_Transient*)malloc(16));
+        AssignStandardTransient((Handle_Standard_Transient*)viewer, (Standard_Transient*)malloc(16));
+        AssignStandardTransient((Handle_Standard_Transient*)((nint)viewer + 8), (Standard_Transient*)malloc(16));
         mrb_state* mrb = mrb_open();
         nint kernel = mrb_module_get(mrb, "Kernel");
         foreach (ScriptCommand command in ScriptCommands)

@@ -164,163 +164,163 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe Handle_MMgt_TShared* bgj(Handle_MMgt_TShared* Argument, Handle_MMgt_TShared* aHandle)
+    internal static unsafe Handle_MMgt_TShared* AssignMMgtTShared(Handle_MMgt_TShared* Argument, Handle_MMgt_TShared* aHandle)
     {
         AssignTransient((int*)Argument, *(int*)aHandle);
         return Argument;
     }
 
-    internal static unsafe Handle_Standard_Transient* bfy(Handle_Standard_Transient* Argument, Handle_Standard_Transient* aHandle)
+    internal static unsafe Handle_Standard_Transient* AssignStandardTransient(Handle_Standard_Transient* Argument, Handle_Standard_Transient* aHandle)
     {
         AssignTransient((int*)Argument, *(int*)aHandle);
         return Argument;
     }
 
-    internal static unsafe Handle_Standard_Persistent* bfr(Handle_Standard_Persistent* Argument, Handle_Standard_Persistent* aHandle)
+    internal static unsafe Handle_Standard_Persistent* AssignStandardPersistent(Handle_Standard_Persistent* Argument, Handle_Standard_Persistent* aHandle)
     {
         AssignTransient((int*)Argument, *(int*)aHandle);
         return Argument;
     }
 
-    internal static unsafe Handle_TCollection_MapNode* bgm(Handle_TCollection_MapNode* Argument, Handle_TCollection_MapNode* aHandle)
+    internal static unsafe Handle_TCollection_MapNode* AssignTCollectionMapNode(Handle_TCollection_MapNode* Argument, Handle_TCollection_MapNode* aHandle)
     {
         AssignTransient((int*)Argument, *(int*)aHandle);
         return Argument;
     }
 
-    internal static unsafe Handle_TCollection_SeqNode* bmq(Handle_TCollection_SeqNode* Argument, Handle_TCollection_SeqNode* aHandle)
+    internal static unsafe Handle_TCollection_SeqNode* AssignTCollectionSeqNode(Handle_TCollection_SeqNode* Argument, Handle_TCollection_SeqNode* aHandle)
     {
         AssignTransient((int*)Argument, *(int*)aHandle);
         return Argument;
     }
 
-    internal static unsafe Handle_Graphic3d_ClipPlane* bji(Handle_Graphic3d_ClipPlane* Argument, Handle_Graphic3d_ClipPlane* aHandle)
+    internal static unsafe Handle_Graphic3d_ClipPlane* AssignGraphic3dClipPlane(Handle_Graphic3d_ClipPlane* Argument, Handle_Graphic3d_ClipPlane* aHandle)
     {
         AssignTransient((int*)Argument, *(int*)aHandle);
         return Argument;
     }
 
-    internal static unsafe Handle_MMgt_TShared* bgj(Handle_MMgt_TShared* Argument, MMgt_TShared* anItem)
+    internal static unsafe Handle_MMgt_TShared* AssignMMgtTShared(Handle_MMgt_TShared* Argument, MMgt_TShared* anItem)
     {
         AssignTransient((int*)Argument, (int)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_Standard_Transient* doh(Handle_Standard_Transient* Argument, Standard_Transient* anItem)
+    internal static unsafe Handle_Standard_Transient* AssignStandardTransient(Handle_Standard_Transient* Argument, Standard_Transient* anItem)
     {
         AssignTransient((int*)Argument, (int)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_Graphic3d_Structure* blx(Handle_Graphic3d_Structure* Argument, Graphic3d_Structure* anItem)
+    internal static unsafe Handle_Graphic3d_Structure* AssignGraphic3dStructure(Handle_Graphic3d_Structure* Argument, Graphic3d_Structure* anItem)
     {
         AssignTransient((int*)Argument, (int)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_TopoDS_TShape* bom(Handle_TopoDS_TShape* Argument, TopoDS_TShape* anItem)
+    internal static unsafe Handle_TopoDS_TShape* AssignTopoDSTShape(Handle_TopoDS_TShape* Argument, TopoDS_TShape* anItem)
     {
         AssignTransient((int*)Argument, (int)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_MMgt_TShared* bgj(Handle_MMgt_TShared* Argument)
+    internal static unsafe Handle_MMgt_TShared* ConstructMMgtTSharedHandle(Handle_MMgt_TShared* Argument)
     {
         *(int*)Argument = 0;
         return Argument;
     }
 
-    internal static unsafe void bgl(Handle_MMgt_TShared* Argument)
+    internal static unsafe void ReleaseMMgtTSharedHandle(Handle_MMgt_TShared* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void bfz(Handle_Standard_Transient* Argument)
+    internal static unsafe void ReleaseStandardTransientHandle(Handle_Standard_Transient* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void bjs(Handle_Graphic3d_StructureManager* Argument)
+    internal static unsafe void ReleaseGraphic3dStructureManagerHandle(Handle_Graphic3d_StructureManager* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void bol(Handle_AIS_InteractiveObject* Argument)
+    internal static unsafe void ReleaseAISInteractiveObjectHandle(Handle_AIS_InteractiveObject* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void bot(Handle_TopoDS_TShape* Argument)
+    internal static unsafe void ReleaseTopoDSTShapeHandle(Handle_TopoDS_TShape* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void brh(Handle_Geom2d_Geometry* Argument)
+    internal static unsafe void ReleaseGeom2dGeometryHandle(Handle_Geom2d_Geometry* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void bsb(Handle_Geom_BoundedCurve* Argument)
+    internal static unsafe void ReleaseGeomBoundedCurveHandle(Handle_Geom_BoundedCurve* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void bsk(Handle_Geom_Surface* Argument)
+    internal static unsafe void ReleaseGeomSurfaceHandle(Handle_Geom_Surface* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void bsm(Handle_Geom_BoundedSurface* Argument)
+    internal static unsafe void ReleaseGeomBoundedSurfaceHandle(Handle_Geom_BoundedSurface* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void cac(Handle_LocOpe_ProjectedWires* Argument)
+    internal static unsafe void ReleaseLocOpeProjectedWiresHandle(Handle_LocOpe_ProjectedWires* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void cam(Handle_Adaptor3d_HCurve* Argument)
+    internal static unsafe void ReleaseAdaptor3dHCurveHandle(Handle_Adaptor3d_HCurve* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void cbh(Handle_BRepTools_ReShape* Argument)
+    internal static unsafe void ReleaseBRepToolsReShapeHandle(Handle_BRepTools_ReShape* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void cbq(Handle_Law_BSpFunc* Argument)
+    internal static unsafe void ReleaseLawBSpFuncHandle(Handle_Law_BSpFunc* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe void cgn(Handle_Standard_Transient* Argument)
+    internal static unsafe void StandardTransientHandleNullify(Handle_Standard_Transient* Argument)
     {
         ReleaseTransient((int*)Argument);
     }
 
-    internal static unsafe Standard_Transient* cgp(Handle_Standard_Transient* Argument)
+    internal static unsafe Standard_Transient* AccessStandardTransient(Handle_Standard_Transient* Argument)
     {
         return (Standard_Transient*)*(int*)Argument;
     }
 
-    internal static unsafe Standard_Transient* cgr(Handle_Standard_Transient* Argument)
+    internal static unsafe Standard_Transient* StandardTransientHandleControlAccess(Handle_Standard_Transient* Argument)
     {
-        return cgp(Argument);
+        return AccessStandardTransient(Argument);
     }
 
-    internal static unsafe AIS_InteractiveContext* cjp(Handle_AIS_InteractiveContext* Argument)
+    internal static unsafe AIS_InteractiveContext* AccessAISInteractiveContext(Handle_AIS_InteractiveContext* Argument)
     {
         return (AIS_InteractiveContext*)*(int*)Argument;
     }
 
-    internal static unsafe V3d_View* cjo(Handle_V3d_View* Argument)
+    internal static unsafe V3d_View* AccessV3dView(Handle_V3d_View* Argument)
     {
         return (V3d_View*)*(int*)Argument;
     }
 
-    internal static unsafe uint cgo(Handle_Standard_Transient* Argument)
+    internal static unsafe uint StandardTransientHandleIsNull(Handle_Standard_Transient* Argument)
     {
         return (uint)(*(int*)Argument == 0 ? 1 : 0);
     }

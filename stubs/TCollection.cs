@@ -61,7 +61,7 @@ internal partial class Module1
 
     internal static unsafe void dud(AIS_ListOfInteractive* Argument)
     {
-        ReleaseNodes(Argument, 8, node => bgl((Handle_MMgt_TShared*)(node + 4)));
+        ReleaseNodes(Argument, 8, node => ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 4)));
     }
 
     internal static unsafe int bmp(TCollection_BaseSequence* Argument)
@@ -110,7 +110,7 @@ internal partial class Module1
 
     internal static unsafe void dja(TColStd_SequenceOfTransient* Argument)
     {
-        ReleaseNodes(Argument, 20, node => bgl((Handle_MMgt_TShared*)(node + 8)));
+        ReleaseNodes(Argument, 20, node => ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 8)));
     }
 
     internal static unsafe void djq(TopTools_SequenceOfShape* Argument)
@@ -155,7 +155,7 @@ internal partial class Module1
         ReleaseNodes(Argument, 8, node =>
         {
             bfs((TCollection_AsciiString*)(node + 4));
-            bgl((Handle_MMgt_TShared*)(node + 12));
+            ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 12));
         });
     }
 
@@ -163,8 +163,8 @@ internal partial class Module1
     {
         ReleaseNodes(Argument, 8, node =>
         {
-            bgl((Handle_MMgt_TShared*)(node + 4));
-            bgl((Handle_MMgt_TShared*)(node + 8));
+            ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 4));
+            ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 8));
         });
     }
 

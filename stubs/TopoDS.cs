@@ -61,7 +61,7 @@ internal partial class Module1
 
     internal static unsafe void bov(TopoDS_Shape* Argument)
     {
-        bot((Handle_TopoDS_TShape*)Argument);
+        ReleaseTopoDSTShapeHandle((Handle_TopoDS_TShape*)Argument);
         ReleaseTransient((int*)((nint)Argument + 4));
     }
 

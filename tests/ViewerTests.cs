@@ -26,7 +26,7 @@ public unsafe class ViewerTests
         int tshape = malloc(24);
         *(int*)(tshape + 20) = (int)type;
         var shape = (TopoDS_Shape*)malloc(12);
-        bom((Handle_TopoDS_TShape*)shape, (TopoDS_TShape*)tshape);
+        AssignTopoDSTShape((Handle_TopoDS_TShape*)shape, (TopoDS_TShape*)tshape);
         return shape;
     }
 
@@ -91,7 +91,7 @@ public unsafe class ViewerTests
         std.ao errmsg = default;
         Run(viewer, "debug2", &errmsg);
         var shape = (Handle_AIS_Shape*)malloc(4);
-        doh((Handle_Standard_Transient*)shape, (Standard_Transient*)malloc(324));
+        AssignStandardTransient((Handle_Standard_Transient*)shape, (Standard_Transient*)malloc(324));
 
         redisplay(shape);
 
@@ -124,7 +124,7 @@ public unsafe class ViewerTests
         TopoDS_Shape* edge = NewShape(TopAbs_ShapeEnum.TopAbs_EDGE), copy = (TopoDS_Shape*)malloc(12);
         int tshape = *(int*)edge, item = malloc(8);
         var location = (TopLoc_Location*)malloc(4);
-        doh((Handle_Standard_Transient*)location, (Standard_Transient*)item);
+        AssignStandardTransient((Handle_Standard_Transient*)location, (Standard_Transient*)item);
         ckd(edge, location);
         Assert.Equal(item, *(int*)ckd(edge));
         *(int*)((nint)edge + 8) = (int)TopAbs_Orientation.TopAbs_REVERSED;
@@ -213,7 +213,7 @@ public unsafe class ViewerTests
         Assert.Equal(2, Count(*(int*)edge));
 
         int fixer = malloc(64), analyzer = malloc(12);
-        doh((Handle_Standard_Transient*)(fixer + 60), (Standard_Transient*)analyzer);
+        AssignStandardTransient((Handle_Standard_Transient*)(fixer + 60), (Standard_Transient*)analyzer);
         Assert.Equal(analyzer + 8, (int)cmv((ShapeFix_Wire*)fixer));
     }
 
@@ -248,7 +248,7 @@ public unsafe class ViewerTests
     {
         TopoDS_Shape* shape = NewShape(TopAbs_ShapeEnum.TopAbs_SOLID);
         int wedge = malloc(12), item = malloc(8);
-        doh((Handle_Standard_Transient*)((nint)shape + 4), (Standard_Transient*)item);
+        AssignStandardTransient((Handle_Standard_Transient*)((nint)shape + 4), (Standard_Transient*)item);
         bou((TopoDS_Shape*)wedge, shape);
         Assert.Equal(new[] { 2, 2 }, new[] { Count(*(int*)shape), Count(item) });
 
