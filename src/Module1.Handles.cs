@@ -3,7 +3,7 @@ internal unsafe partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static Handle_Geom_OffsetSurface* AssignGeomOffsetSurface(Handle_Geom_OffsetSurface* self, Handle_Geom_OffsetSurface* aHandle)
     {
-        bra((Handle_Geom_Surface*)self, (Handle_Geom_Surface*)aHandle);
+        AssignGeomSurface((Handle_Geom_Surface*)self, (Handle_Geom_Surface*)aHandle);
         return self;
     }
 
@@ -58,7 +58,7 @@ internal unsafe partial class Module1
 
     internal static Message_ProgressScale* SequenceOfProgressScaleValue(Message_SequenceOfProgressScale* self, int Index)
     {
-        var result = djb(self, Index);
+        var result = SequenceOfProgressScaleChangeValue(self, Index);
         return result;
     }
 
@@ -78,7 +78,7 @@ internal unsafe partial class Module1
 
     internal static int ProgressIndicatorScaleCount(Message_ProgressIndicator* self)
     {
-        var result = bmp((TCollection_BaseSequence*)((nint)self + 16));
+        var result = TCollectionBaseSequenceLength((TCollection_BaseSequence*)((nint)self + 16));
         return result;
     }
 
@@ -111,7 +111,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseStorageMapOfCallBack(Storage_MapOfCallBack* self)
     {
-        djo(self, 1);
+        StorageMapOfCallBackClear(self, 1);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -247,7 +247,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseTransientPersistentMap(PTColStd_TransientPersistentMap* self)
     {
-        dfr(self, 1);
+        PTColStdTransientPersistentMapClear(self, 1);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -278,7 +278,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseSequenceOfTransient(TColStd_SequenceOfTransient* self)
     {
-        dja(self);
+        TColStdSequenceOfTransientClear(self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -290,7 +290,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseSequenceOfShape(TopTools_SequenceOfShape* self)
     {
-        djq(self);
+        TopToolsSequenceOfShapeClear(self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -489,7 +489,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyIGESControlController(IGESControl_Controller* self)
     {
-        dfu(self, 0u);
+        DeleteIGESControlController(self, 0u);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -663,7 +663,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseListOfShape(TopTools_ListOfShape* self)
     {
-        dfc(self);
+        TopToolsListOfShapeClear(self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -675,6 +675,6 @@ internal unsafe partial class Module1
 
     internal static void ReleaseMapOfShape(TopTools_MapOfShape* self)
     {
-        del(self, 1);
+        TopToolsMapOfShapeClear(self, 1);
     }
 }

@@ -9,25 +9,25 @@ internal partial class Module1
     /// Assigns the transient held by aHandle into Argument and returns Argument, so calls can chain
     /// like an assignment operator.
     /// </summary>
-    internal static unsafe Handle_TopoDS_TShape* cjs(Handle_TopoDS_TShape* Argument, Handle_TopoDS_TShape* aHandle)
+    internal static unsafe Handle_TopoDS_TShape* AssignTopoDSTShape(Handle_TopoDS_TShape* Argument, Handle_TopoDS_TShape* aHandle)
     {
         AssignStandardTransient((Handle_Standard_Transient*)Argument, AccessStandardTransient((Handle_Standard_Transient*)aHandle));
         return Argument;
     }
 
-    internal static unsafe TopoDS_TShape* cjt(Handle_TopoDS_TShape* Argument)
+    internal static unsafe TopoDS_TShape* AccessTopoDSTShape(Handle_TopoDS_TShape* Argument)
     {
         return (TopoDS_TShape*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
-    internal static unsafe TopLoc_SListOfItemLocation* cju(TopLoc_SListOfItemLocation* Argument, TopLoc_SListOfItemLocation* Other)
+    internal static unsafe TopLoc_SListOfItemLocation* AssignTopLocSListOfItemLocation(TopLoc_SListOfItemLocation* Argument, TopLoc_SListOfItemLocation* Other)
     {
-        return dnw(Argument, Other);
+        return TopLocSListOfItemLocationAssign(Argument, Other);
     }
 
-    internal static unsafe void cjw(TopoDS_ListOfShape* Argument)
+    internal static unsafe void ReleaseTopoDSListOfShape(TopoDS_ListOfShape* Argument)
     {
-        dpm(Argument);
+        TopoDSListOfShapeClear(Argument);
     }
 
     /// <summary>
@@ -35,7 +35,7 @@ internal partial class Module1
     /// TShape; -9 is ~8, so the mask keeps every other bit. For example, flags 0x0C with C = 0
     /// become 0x04.
     /// </summary>
-    internal static unsafe void cka(TopoDS_TShape* Argument, uint C)
+    internal static unsafe void TopoDSTShapeOrientable(TopoDS_TShape* Argument, uint C)
     {
         if (C != 0)
         {
@@ -47,21 +47,22 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint ckb(TopoDS_Shape* Argument)
+    internal static unsafe uint TopoDSShapeIsNull(TopoDS_Shape* Argument)
     {
         return StandardTransientHandleIsNull((Handle_Standard_Transient*)Argument);
     }
 
-    internal static unsafe void ckc(TopoDS_Shape* Argument)
+    internal static unsafe void TopoDSShapeNullify(TopoDS_Shape* Argument)
     {
         StandardTransientHandleNullify((Handle_Standard_Transient*)Argument);
     }
 
     /// <summary>
     /// The location lives 4 bytes into a TopoDS_Shape, after the TShape handle; the orientation is
-    /// at offset 8. ckd, ckl and ckf all depend on this layout.
+    /// at offset 8. TopoDSShapeLocation, AssignTopoDSShape and TopoDSShapeOrientation all depend on
+    /// this layout.
     /// </summary>
-    internal static unsafe TopLoc_Location* ckd(TopoDS_Shape* Argument)
+    internal static unsafe TopLoc_Location* TopoDSShapeLocation(TopoDS_Shape* Argument)
     {
         return (TopLoc_Location*)((nint)Argument + 4);
     }
@@ -70,33 +71,33 @@ internal partial class Module1
     /// Copies Loc into the shape's own location field in place rather than swapping pointers, so
     /// the caller keeps ownership of Loc.
     /// </summary>
-    internal static unsafe void ckd(TopoDS_Shape* Argument, TopLoc_Location* Loc)
+    internal static unsafe void TopoDSShapeLocation(TopoDS_Shape* Argument, TopLoc_Location* Loc)
     {
-        cke((TopLoc_Location*)((nint)Argument + 4), Loc);
+        AssignTopLocLocation((TopLoc_Location*)((nint)Argument + 4), Loc);
     }
 
     /// <summary>
     /// A location is treated as its item list, so assigning one location is an assignment of that
     /// list.
     /// </summary>
-    internal static unsafe TopLoc_Location* cke(TopLoc_Location* Argument, TopLoc_Location* Arg)
+    internal static unsafe TopLoc_Location* AssignTopLocLocation(TopLoc_Location* Argument, TopLoc_Location* Arg)
     {
-        cju((TopLoc_SListOfItemLocation*)Argument, (TopLoc_SListOfItemLocation*)Arg);
+        AssignTopLocSListOfItemLocation((TopLoc_SListOfItemLocation*)Argument, (TopLoc_SListOfItemLocation*)Arg);
         return Argument;
     }
 
-    internal static unsafe TopAbs_Orientation ckf(TopoDS_Shape* Argument)
+    internal static unsafe TopAbs_Orientation TopoDSShapeOrientation(TopoDS_Shape* Argument)
     {
         return (TopAbs_Orientation)(*(int*)((nint)Argument + 8));
     }
 
-    internal static unsafe Handle_Prs3d_Presentation* bpb(Handle_Prs3d_Presentation* Argument, Prs3d_Presentation* anItem)
+    internal static unsafe Handle_Prs3d_Presentation* AssignPrs3dPresentation(Handle_Prs3d_Presentation* Argument, Prs3d_Presentation* anItem)
     {
         AssignGraphic3dStructure((Handle_Graphic3d_Structure*)Argument, (Graphic3d_Structure*)anItem);
         return Argument;
     }
 
-    internal static unsafe Prs3d_Presentation* cki(Handle_Prs3d_Presentation* Argument)
+    internal static unsafe Prs3d_Presentation* AccessPrs3dPresentation(Handle_Prs3d_Presentation* Argument)
     {
         return (Prs3d_Presentation*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
@@ -111,9 +112,9 @@ internal partial class Module1
     /// 320. The shape is assigned first, so the value at 320 is only written once the new shape is
     /// in place.
     /// </summary>
-    internal static unsafe void ckk(AIS_Shape* Argument, TopoDS_Shape* ashap)
+    internal static unsafe void AISShapeSet(AIS_Shape* Argument, TopoDS_Shape* ashap)
     {
-        ckl((TopoDS_Shape*)((nint)Argument + 240), ashap);
+        AssignTopoDSShape((TopoDS_Shape*)((nint)Argument + 240), ashap);
         *(int*)((nint)Argument + 320) = 1;
     }
 
@@ -122,328 +123,329 @@ internal partial class Module1
     /// the orientation int at offset 8. All three are needed or the target keeps a stale location
     /// or orientation.
     /// </summary>
-    internal static unsafe TopoDS_Shape* ckl(TopoDS_Shape* Argument, TopoDS_Shape* Arg)
+    internal static unsafe TopoDS_Shape* AssignTopoDSShape(TopoDS_Shape* Argument, TopoDS_Shape* Arg)
     {
-        cjs((Handle_TopoDS_TShape*)Argument, (Handle_TopoDS_TShape*)Arg);
-        cke((TopLoc_Location*)((nint)Argument + 4), (TopLoc_Location*)((nint)Arg + 4));
+        AssignTopoDSTShape((Handle_TopoDS_TShape*)Argument, (Handle_TopoDS_TShape*)Arg);
+        AssignTopLocLocation((TopLoc_Location*)((nint)Argument + 4), (TopLoc_Location*)((nint)Arg + 4));
         *(int*)((nint)Argument + 8) = *(int*)((nint)Arg + 8);
         return Argument;
     }
 
-    internal static unsafe TopoDS_Shape* ckm(AIS_Shape* Argument)
+    internal static unsafe TopoDS_Shape* AISShapeShape(AIS_Shape* Argument)
     {
         return (TopoDS_Shape*)((nint)Argument + 240);
     }
 
-    internal static unsafe Handle_Geom_Geometry* bqg(Handle_Geom_Geometry* Argument, Geom_Geometry* anItem)
+    internal static unsafe Handle_Geom_Geometry* AssignGeomGeometry(Handle_Geom_Geometry* Argument, Geom_Geometry* anItem)
     {
         AssignMMgtTShared((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
         return Argument;
     }
 
-    internal static unsafe void ckn(AIS_ListOfInteractive* Argument)
+    internal static unsafe void ReleaseAISListOfInteractive(AIS_ListOfInteractive* Argument)
     {
-        dud(Argument);
+        AISListOfInteractiveClear(Argument);
     }
 
-    internal static unsafe uint cko(AIS_ListIteratorOfListOfInteractive* Argument)
+    internal static unsafe uint AISListIteratorOfListOfInteractiveMore(AIS_ListIteratorOfListOfInteractive* Argument)
     {
         // An iterator counts as "more" when its first int is nonzero; the result is always 0 or 1.
         return (uint)((*(int*)Argument) != 0 ? 1 : 0);
     }
 
     /// <summary>
-    /// Returns 0 whenever ckb reports a nonzero result for S; otherwise it returns 1 only when
-    /// ckg(S) differs from T. So a shape with a nonzero ckb result never yields 1, whatever T is.
+    /// Returns 0 whenever TopoDSShapeIsNull reports a nonzero result for S; otherwise it returns 1
+    /// only when TopoDSShapeShapeType(S) differs from T. So a shape with a nonzero
+    /// TopoDSShapeIsNull result never yields 1, whatever T is.
     /// </summary>
-    internal static unsafe uint ckp(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    internal static unsafe uint TopoDS_Mismatch(TopoDS_Shape* S, TopAbs_ShapeEnum T)
     {
-        return (uint)((ckb(S) != 0) ? 0 : ((ckg(S) != T) ? 1 : 0));
+        return (uint)((TopoDSShapeIsNull(S) != 0) ? 0 : ((TopoDSShapeShapeType(S) != T) ? 1 : 0));
     }
 
-    internal static unsafe TopoDS_Compound* caz(TopoDS_Compound* Argument)
+    internal static unsafe TopoDS_Compound* ConstructTopoDSCompound(TopoDS_Compound* Argument)
     {
-        bou((TopoDS_Shape*)Argument);
+        ConstructTopoDSShape((TopoDS_Shape*)Argument);
         return Argument;
     }
 
-    internal static unsafe TopoDS_Solid* ckv(TopoDS_Solid* Argument)
+    internal static unsafe TopoDS_Solid* ConstructTopoDSSolid(TopoDS_Solid* Argument)
     {
-        bou((TopoDS_Shape*)Argument);
+        ConstructTopoDSShape((TopoDS_Shape*)Argument);
         return Argument;
     }
 
-    internal static unsafe TopoDS_Wire* cba(TopoDS_Wire* Argument)
+    internal static unsafe TopoDS_Wire* ConstructTopoDSWire(TopoDS_Wire* Argument)
     {
-        bou((TopoDS_Shape*)Argument);
+        ConstructTopoDSShape((TopoDS_Shape*)Argument);
         return Argument;
     }
 
-    internal static unsafe TopoDS_Vertex* ckw(TopoDS_Vertex* Argument)
+    internal static unsafe TopoDS_Vertex* ConstructTopoDSVertex(TopoDS_Vertex* Argument)
     {
-        bou((TopoDS_Shape*)Argument);
+        ConstructTopoDSShape((TopoDS_Shape*)Argument);
         return Argument;
     }
 
-    internal static unsafe Handle_TopoDS_TCompound* bqz(Handle_TopoDS_TCompound* Argument, TopoDS_TCompound* anItem)
+    internal static unsafe Handle_TopoDS_TCompound* AssignTopoDSTCompound(Handle_TopoDS_TCompound* Argument, TopoDS_TCompound* anItem)
     {
         AssignTopoDSTShape((Handle_TopoDS_TShape*)Argument, (TopoDS_TShape*)anItem);
         return Argument;
     }
 
-    internal static unsafe void ckz(TopoDS_TCompound* Argument)
+    internal static unsafe void DestroyTopoDSTCompound(TopoDS_TCompound* Argument)
     {
-        cjz((TopoDS_TShape*)Argument);
+        DestroyTopoDSTShape((TopoDS_TShape*)Argument);
     }
 
-    internal static unsafe void clb(Handle_TopoDS_TCompound* Argument)
+    internal static unsafe void ReleaseTopoDSTCompoundHandle(Handle_TopoDS_TCompound* Argument)
     {
         ReleaseTopoDSTShapeHandle((Handle_TopoDS_TShape*)Argument);
     }
 
-    internal static unsafe Handle_Geom_Surface* bra(Handle_Geom_Surface* Argument, Geom_Surface* anItem)
+    internal static unsafe Handle_Geom_Surface* AssignGeomSurface(Handle_Geom_Surface* Argument, Geom_Surface* anItem)
     {
-        bqg((Handle_Geom_Geometry*)Argument, (Geom_Geometry*)anItem);
+        AssignGeomGeometry((Handle_Geom_Geometry*)Argument, (Geom_Geometry*)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_Geom_Surface* bra(Handle_Geom_Surface* Argument, Handle_Geom_Surface* aHandle)
+    internal static unsafe Handle_Geom_Surface* AssignGeomSurface(Handle_Geom_Surface* Argument, Handle_Geom_Surface* aHandle)
     {
         AssignMMgtTShared((Handle_MMgt_TShared*)Argument, (Handle_MMgt_TShared*)aHandle);
         return Argument;
     }
 
-    internal static unsafe Poly_Triangulation* clc(Handle_Poly_Triangulation* Argument)
+    internal static unsafe Poly_Triangulation* AccessPolyTriangulation(Handle_Poly_Triangulation* Argument)
     {
         return (Poly_Triangulation*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
-    internal static unsafe Handle_Geom_Curve* brc(Handle_Geom_Curve* Argument, Geom_Curve* anItem)
+    internal static unsafe Handle_Geom_Curve* AssignGeomCurve(Handle_Geom_Curve* Argument, Geom_Curve* anItem)
     {
-        bqg((Handle_Geom_Geometry*)Argument, (Geom_Geometry*)anItem);
+        AssignGeomGeometry((Handle_Geom_Geometry*)Argument, (Geom_Geometry*)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_Message_ProgressIndicator* brr(Handle_Message_ProgressIndicator* Argument, Message_ProgressIndicator* anItem)
+    internal static unsafe Handle_Message_ProgressIndicator* AssignMessageProgressIndicator(Handle_Message_ProgressIndicator* Argument, Message_ProgressIndicator* anItem)
     {
         AssignMMgtTShared((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
         return Argument;
     }
 
-    internal static unsafe void cld(Handle_Message_ProgressIndicator* Argument)
+    internal static unsafe void ReleaseMessageProgressIndicatorHandle(Handle_Message_ProgressIndicator* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe Handle_Geom_BoundedCurve* bry(Handle_Geom_BoundedCurve* Argument, Geom_BoundedCurve* anItem)
+    internal static unsafe Handle_Geom_BoundedCurve* AssignGeomBoundedCurve(Handle_Geom_BoundedCurve* Argument, Geom_BoundedCurve* anItem)
     {
-        brc((Handle_Geom_Curve*)Argument, (Geom_Curve*)anItem);
+        AssignGeomCurve((Handle_Geom_Curve*)Argument, (Geom_Curve*)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_Geom_BSplineCurve* bsa(Handle_Geom_BSplineCurve* Argument, Geom_BSplineCurve* anItem)
+    internal static unsafe Handle_Geom_BSplineCurve* AssignGeomBSplineCurve(Handle_Geom_BSplineCurve* Argument, Geom_BSplineCurve* anItem)
     {
-        bry((Handle_Geom_BoundedCurve*)Argument, (Geom_BoundedCurve*)anItem);
+        AssignGeomBoundedCurve((Handle_Geom_BoundedCurve*)Argument, (Geom_BoundedCurve*)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_Geom_BoundedSurface* bsj(Handle_Geom_BoundedSurface* Argument, Geom_BoundedSurface* anItem)
+    internal static unsafe Handle_Geom_BoundedSurface* AssignGeomBoundedSurface(Handle_Geom_BoundedSurface* Argument, Geom_BoundedSurface* anItem)
     {
-        bra((Handle_Geom_Surface*)Argument, (Geom_Surface*)anItem);
+        AssignGeomSurface((Handle_Geom_Surface*)Argument, (Geom_Surface*)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_Geom_BezierSurface* bsl(Handle_Geom_BezierSurface* Argument, Geom_BezierSurface* anItem)
+    internal static unsafe Handle_Geom_BezierSurface* AssignGeomBezierSurface(Handle_Geom_BezierSurface* Argument, Geom_BezierSurface* anItem)
     {
-        bsj((Handle_Geom_BoundedSurface*)Argument, (Geom_BoundedSurface*)anItem);
+        AssignGeomBoundedSurface((Handle_Geom_BoundedSurface*)Argument, (Geom_BoundedSurface*)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_Geom_BezierSurface* clf(Handle_Geom_BezierSurface* Argument, Geom_BezierSurface* anItem)
+    internal static unsafe Handle_Geom_BezierSurface* ConstructGeomBezierSurfaceHandle(Handle_Geom_BezierSurface* Argument, Geom_BezierSurface* anItem)
     {
         AssignStandardTransient((Handle_Standard_Transient*)Argument, (Standard_Transient*)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_Geom_BSplineSurface* bso(Handle_Geom_BSplineSurface* Argument, Geom_BSplineSurface* anItem)
+    internal static unsafe Handle_Geom_BSplineSurface* AssignGeomBSplineSurface(Handle_Geom_BSplineSurface* Argument, Geom_BSplineSurface* anItem)
     {
-        bsj((Handle_Geom_BoundedSurface*)Argument, (Geom_BoundedSurface*)anItem);
+        AssignGeomBoundedSurface((Handle_Geom_BoundedSurface*)Argument, (Geom_BoundedSurface*)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_Geom_OffsetSurface* bsp(Handle_Geom_OffsetSurface* Argument, Geom_OffsetSurface* anItem)
+    internal static unsafe Handle_Geom_OffsetSurface* AssignGeomOffsetSurface(Handle_Geom_OffsetSurface* Argument, Geom_OffsetSurface* anItem)
     {
-        bra((Handle_Geom_Surface*)Argument, (Geom_Surface*)anItem);
+        AssignGeomSurface((Handle_Geom_Surface*)Argument, (Geom_Surface*)anItem);
         return Argument;
     }
 
-    internal static unsafe void clg(IntCurveSurface_SequenceOfPnt* Argument)
+    internal static unsafe void ReleaseIntCurveSurfaceSequenceOfPnt(IntCurveSurface_SequenceOfPnt* Argument)
     {
-        dus(Argument);
+        IntCurveSurfaceSequenceOfPntClear(Argument);
     }
 
-    internal static unsafe void clh(IntCurveSurface_SequenceOfSeg* Argument)
+    internal static unsafe void ReleaseIntCurveSurfaceSequenceOfSeg(IntCurveSurface_SequenceOfSeg* Argument)
     {
-        dpn(Argument);
+        IntCurveSurfaceSequenceOfSegClear(Argument);
     }
 
-    internal static unsafe void cli(TColStd_SequenceOfInteger* Argument)
+    internal static unsafe void ReleaseTColStdSequenceOfInteger(TColStd_SequenceOfInteger* Argument)
     {
-        dvn(Argument);
+        TColStdSequenceOfIntegerClear(Argument);
     }
 
-    internal static unsafe void clj(TopTools_MapOfShape* Argument)
+    internal static unsafe void ReleaseTopToolsMapOfShape(TopTools_MapOfShape* Argument)
     {
         ReleaseMapOfShape(Argument);
     }
 
-    internal static unsafe void clk(TopTools_IndexedDataMapOfShapeShape* Argument)
+    internal static unsafe void ReleaseTopToolsIndexedDataMapOfShapeShape(TopTools_IndexedDataMapOfShapeShape* Argument)
     {
-        dnq(Argument);
+        TopToolsIndexedDataMapOfShapeShapeClear(Argument);
     }
 
-    internal static unsafe void cll(TopTools_IndexedDataMapOfShapeListOfShape* Argument)
+    internal static unsafe void ReleaseTopToolsIndexedDataMapOfShapeListOfShape(TopTools_IndexedDataMapOfShapeListOfShape* Argument)
     {
-        dqi(Argument);
+        TopToolsIndexedDataMapOfShapeListOfShapeClear(Argument);
     }
 
-    internal static unsafe void clm(TopTools_DataMapOfShapeListOfShape* Argument)
+    internal static unsafe void ReleaseTopToolsDataMapOfShapeListOfShape(TopTools_DataMapOfShapeListOfShape* Argument)
     {
-        dmk(Argument);
+        TopToolsDataMapOfShapeListOfShapeClear(Argument);
     }
 
     /// <summary>
     /// Writes the tolerance directly into the double at offset 8 of the sewing object; no range
     /// check is made, so zero or negative values go in as given.
     /// </summary>
-    internal static unsafe void cln(BRepBuilderAPI_Sewing* Argument, double theToler)
+    internal static unsafe void BRepBuilderAPISewingSetTolerance(BRepBuilderAPI_Sewing* Argument, double theToler)
     {
         *(double*)((nint)Argument + 8) = theToler;
     }
 
-    internal static unsafe Handle_Law_Function* byb(Handle_Law_Function* Argument, Law_Function* anItem)
+    internal static unsafe Handle_Law_Function* AssignLawFunction(Handle_Law_Function* Argument, Law_Function* anItem)
     {
         AssignMMgtTShared((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
         return Argument;
     }
 
-    internal static unsafe uint clo(TopExp_Explorer* Argument)
+    internal static unsafe uint TopExpExplorerMore(TopExp_Explorer* Argument)
     {
         return (uint)(*(int*)((nint)Argument + 24));
     }
 
-    internal static unsafe void clq(BRepClass3d_SClassifier* Argument)
+    internal static unsafe void DestroyBRepClass3dSClassifier(BRepClass3d_SClassifier* Argument)
     {
-        byq((TopoDS_Face*)Argument);
+        DestroyTopoDSFace((TopoDS_Face*)Argument);
     }
 
-    internal static unsafe Handle_LocOpe_ProjectedWires* bzz(Handle_LocOpe_ProjectedWires* Argument)
+    internal static unsafe Handle_LocOpe_ProjectedWires* ConstructLocOpeProjectedWiresHandle(Handle_LocOpe_ProjectedWires* Argument)
     {
         ConstructMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
         return Argument;
     }
 
-    internal static unsafe Handle_LocOpe_WiresOnShape* cab(Handle_LocOpe_WiresOnShape* Argument)
+    internal static unsafe Handle_LocOpe_WiresOnShape* ConstructLocOpeWiresOnShapeHandle(Handle_LocOpe_WiresOnShape* Argument)
     {
-        bzz((Handle_LocOpe_ProjectedWires*)Argument);
+        ConstructLocOpeProjectedWiresHandle((Handle_LocOpe_ProjectedWires*)Argument);
         return Argument;
     }
 
-    internal static unsafe Handle_LocOpe_WiresOnShape* cls(Handle_LocOpe_WiresOnShape* Argument, LocOpe_WiresOnShape* anItem)
+    internal static unsafe Handle_LocOpe_WiresOnShape* ConstructLocOpeWiresOnShapeHandle(Handle_LocOpe_WiresOnShape* Argument, LocOpe_WiresOnShape* anItem)
     {
         AssignStandardTransient((Handle_Standard_Transient*)Argument, (Standard_Transient*)anItem);
         return Argument;
     }
 
-    internal static unsafe LocOpe_WiresOnShape* clt(Handle_LocOpe_WiresOnShape* Argument)
+    internal static unsafe LocOpe_WiresOnShape* AccessLocOpeWiresOnShape(Handle_LocOpe_WiresOnShape* Argument)
     {
         return (LocOpe_WiresOnShape*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
-    internal static unsafe void cly(Handle_LocOpe_WiresOnShape* Argument)
+    internal static unsafe void ReleaseLocOpeWiresOnShapeHandle(Handle_LocOpe_WiresOnShape* Argument)
     {
         ReleaseLocOpeProjectedWiresHandle((Handle_LocOpe_ProjectedWires*)Argument);
     }
 
-    internal static unsafe void cmb(BRepFeat_SplitShape* Argument, TopoDS_Edge* E, TopoDS_Face* F)
+    internal static unsafe void BRepFeatSplitShapeAdd(BRepFeat_SplitShape* Argument, TopoDS_Edge* E, TopoDS_Face* F)
     {
         // The wires-on-shape handle sits at offset 96 of the split-shape object; the edge and face
         // are forwarded to the object behind it.
-        dub(clt((Handle_LocOpe_WiresOnShape*)((nint)Argument + 96)), E, F);
+        LocOpeWiresOnShapeBind(AccessLocOpeWiresOnShape((Handle_LocOpe_WiresOnShape*)((nint)Argument + 96)), E, F);
     }
 
-    internal static unsafe void cmc(TColStd_SequenceOfReal* Argument)
+    internal static unsafe void ReleaseTColStdSequenceOfReal(TColStd_SequenceOfReal* Argument)
     {
-        dpk(Argument);
+        TColStdSequenceOfRealClear(Argument);
     }
 
-    internal static unsafe void cme(TColgp_SequenceOfPnt* Argument)
+    internal static unsafe void ReleaseTColgpSequenceOfPnt(TColgp_SequenceOfPnt* Argument)
     {
-        dtu(Argument);
+        TColgpSequenceOfPntClear(Argument);
     }
 
-    internal static unsafe uint cmf(GCPnts_UniformDeflection* Argument)
+    internal static unsafe uint GCPntsUniformDeflectionIsDone(GCPnts_UniformDeflection* Argument)
     {
         return (uint)(*(int*)Argument);
     }
 
-    internal static unsafe int cmj(Poly_Array1OfTriangle* Argument)
+    internal static unsafe int PolyArray1OfTriangleLower(Poly_Array1OfTriangle* Argument)
     {
         return *(int*)Argument;
     }
 
-    internal static unsafe int cmk(Poly_Array1OfTriangle* Argument)
+    internal static unsafe int PolyArray1OfTriangleUpper(Poly_Array1OfTriangle* Argument)
     {
         return *(int*)((nint)Argument + 4);
     }
 
     /// <summary>
     /// Bounds are inclusive: Index must lie in [lower, upper], read from offsets 0 and 4. Out of
-    /// range, dgp(0) is called before the address is computed. Each triangle is 12 bytes, so with
-    /// data at D, index 3 gives D + 36. The base held at offset 8 is used unshifted by the lower
-    /// bound.
+    /// range, StandardOutOfRangeRaise(0) is called before the address is computed. Each triangle is
+    /// 12 bytes, so with data at D, index 3 gives D + 36. The base held at offset 8 is used
+    /// unshifted by the lower bound.
     /// </summary>
-    internal static unsafe Poly_Triangle* cml(Poly_Array1OfTriangle* Argument, int Index)
+    internal static unsafe Poly_Triangle* PolyArray1OfTriangleValue(Poly_Array1OfTriangle* Argument, int Index)
     {
         if (Index < *(int*)Argument || Index > *(int*)((nint)Argument + 4))
         {
-            dgp(0);
+            StandardOutOfRangeRaise(0);
         }
         return (Poly_Triangle*)(*(int*)((nint)Argument + 8) + Index * 12);
     }
 
-    internal static unsafe void cmm(Handle_TopTools_HSequenceOfShape* Argument)
+    internal static unsafe void ReleaseTopToolsHSequenceOfShapeHandle(Handle_TopTools_HSequenceOfShape* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void cmo(TopoDS_Compound* Argument)
+    internal static unsafe void DestroyTopoDSCompound(TopoDS_Compound* Argument)
     {
-        bov((TopoDS_Shape*)Argument);
+        DestroyTopoDSShape((TopoDS_Shape*)Argument);
     }
 
-    internal static unsafe ShapeAnalysis_Wire* cmp(Handle_ShapeAnalysis_Wire* Argument)
+    internal static unsafe ShapeAnalysis_Wire* AccessShapeAnalysisWire(Handle_ShapeAnalysis_Wire* Argument)
     {
         return (ShapeAnalysis_Wire*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
-    internal static unsafe void cmq(Handle_ShapeBuild_ReShape* Argument)
+    internal static unsafe void ReleaseShapeBuildReShapeHandle(Handle_ShapeBuild_ReShape* Argument)
     {
         ReleaseBRepToolsReShapeHandle((Handle_BRepTools_ReShape*)Argument);
     }
 
-    internal static unsafe void cmr(Handle_ShapeExtend_BasicMsgRegistrator* Argument)
+    internal static unsafe void ReleaseShapeExtendBasicMsgRegistratorHandle(Handle_ShapeExtend_BasicMsgRegistrator* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe Handle_ShapeExtend_WireData* cbj(Handle_ShapeExtend_WireData* Argument, ShapeExtend_WireData* anItem)
+    internal static unsafe Handle_ShapeExtend_WireData* AssignShapeExtendWireData(Handle_ShapeExtend_WireData* Argument, ShapeExtend_WireData* anItem)
     {
         AssignMMgtTShared((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
         return Argument;
     }
 
-    internal static unsafe ShapeExtend_WireData* cms(Handle_ShapeExtend_WireData* Argument)
+    internal static unsafe ShapeExtend_WireData* AccessShapeExtendWireData(Handle_ShapeExtend_WireData* Argument)
     {
         return (ShapeExtend_WireData*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
@@ -452,7 +454,7 @@ internal partial class Module1
     /// The wire data handle is a field at offset 8 of the analyzer; a pointer into the object is
     /// returned, not a new handle.
     /// </summary>
-    internal static unsafe Handle_ShapeExtend_WireData* cmt(ShapeAnalysis_Wire* Argument)
+    internal static unsafe Handle_ShapeExtend_WireData* ShapeAnalysisWireWireData(ShapeAnalysis_Wire* Argument)
     {
         return (Handle_ShapeExtend_WireData*)((nint)Argument + 8);
     }
@@ -461,45 +463,45 @@ internal partial class Module1
     /// Reaches the analyzer through the handle at offset 60 of the fixer, then takes the wire data
     /// from it.
     /// </summary>
-    internal static unsafe Handle_ShapeExtend_WireData* cmv(ShapeFix_Wire* Argument)
+    internal static unsafe Handle_ShapeExtend_WireData* ShapeFixWireWireData(ShapeFix_Wire* Argument)
     {
-        return cmt(cmp((Handle_ShapeAnalysis_Wire*)((nint)Argument + 60)));
+        return ShapeAnalysisWireWireData(AccessShapeAnalysisWire((Handle_ShapeAnalysis_Wire*)((nint)Argument + 60)));
     }
 
-    internal static unsafe void cmw(Handle_ShapeFix_Edge* Argument)
+    internal static unsafe void ReleaseShapeFixEdgeHandle(Handle_ShapeFix_Edge* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe Handle_Law_BSpFunc* cbn(Handle_Law_BSpFunc* Argument, Law_BSpFunc* anItem)
+    internal static unsafe Handle_Law_BSpFunc* AssignLawBSpFunc(Handle_Law_BSpFunc* Argument, Law_BSpFunc* anItem)
     {
-        byb((Handle_Law_Function*)Argument, (Law_Function*)anItem);
+        AssignLawFunction((Handle_Law_Function*)Argument, (Law_Function*)anItem);
         return Argument;
     }
 
-    internal static unsafe Handle_Law_S* cbp(Handle_Law_S* Argument, Law_S* anItem)
+    internal static unsafe Handle_Law_S* AssignLawS(Handle_Law_S* Argument, Law_S* anItem)
     {
-        cbn((Handle_Law_BSpFunc*)Argument, (Law_BSpFunc*)anItem);
+        AssignLawBSpFunc((Handle_Law_BSpFunc*)Argument, (Law_BSpFunc*)anItem);
         return Argument;
     }
 
-    internal static unsafe Law_S* cmx(Handle_Law_S* Argument)
+    internal static unsafe Law_S* AccessLawS(Handle_Law_S* Argument)
     {
         return (Law_S*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
-    internal static unsafe Handle_Graphic3d_AspectText3d* cby(Handle_Graphic3d_AspectText3d* Argument, Graphic3d_AspectText3d* anItem)
+    internal static unsafe Handle_Graphic3d_AspectText3d* AssignGraphic3dAspectText3d(Handle_Graphic3d_AspectText3d* Argument, Graphic3d_AspectText3d* anItem)
     {
         AssignMMgtTShared((Handle_MMgt_TShared*)Argument, (MMgt_TShared*)anItem);
         return Argument;
     }
 
-    internal static unsafe Graphic3d_AspectText3d* cmy(Handle_Graphic3d_AspectText3d* Argument)
+    internal static unsafe Graphic3d_AspectText3d* AccessGraphic3dAspectText3d(Handle_Graphic3d_AspectText3d* Argument)
     {
         return (Graphic3d_AspectText3d*)StandardTransientHandleControlAccess((Handle_Standard_Transient*)Argument);
     }
 
-    internal static unsafe void cmz(Handle_Graphic3d_AspectText3d* Argument)
+    internal static unsafe void ReleaseGraphic3dAspectText3dHandle(Handle_Graphic3d_AspectText3d* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
@@ -541,15 +543,15 @@ internal partial class Module1
 
     internal static unsafe void cnm(std.lg* Argument)
     {
-        bov((TopoDS_Shape*)((nint)Argument + 4));
+        DestroyTopoDSShape((TopoDS_Shape*)((nint)Argument + 4));
     }
 
     internal static unsafe void cnn(std.lh* Argument)
     {
-        bov((TopoDS_Shape*)((nint)Argument + 4));
+        DestroyTopoDSShape((TopoDS_Shape*)((nint)Argument + 4));
     }
 
-    internal static unsafe void cno(Handle_AIS_Shape* Argument)
+    internal static unsafe void ReleaseAISShapeHandle(Handle_AIS_Shape* Argument)
     {
         ReleaseAISInteractiveObjectHandle((Handle_AIS_InteractiveObject*)Argument);
     }
@@ -560,7 +562,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void redisplay(Handle_AIS_Shape* hashape)
     {
-        dqt(AccessAISInteractiveContext((Handle_AIS_InteractiveContext*)CurrentViewer), (Handle_AIS_InteractiveObject*)hashape, 1u, 0u);
+        AISInteractiveContextRedisplay(AccessAISInteractiveContext((Handle_AIS_InteractiveContext*)CurrentViewer), (Handle_AIS_InteractiveObject*)hashape, 1u, 0u);
     }
 
     /// <summary>
@@ -569,7 +571,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe mrb_value update(mrb_state* mrb, mrb_value self)
     {
-        dqz(AccessAISInteractiveContext((Handle_AIS_InteractiveContext*)CurrentViewer));
+        AISInteractiveContextUpdateCurrentViewer(AccessAISInteractiveContext((Handle_AIS_InteractiveContext*)CurrentViewer));
         return mrb_nil_value();
     }
 
@@ -579,11 +581,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe mrb_value redraw(mrb_state* mrb, mrb_value self)
     {
-        dnz(AccessV3dView((Handle_V3d_View*)((nint)CurrentViewer + 8)));
+        V3dViewRedraw(AccessV3dView((Handle_V3d_View*)((nint)CurrentViewer + 8)));
         return mrb_nil_value();
     }
 
-    internal static unsafe void cnp(Handle_Graphic3d_ClipPlane* Argument)
+    internal static unsafe void ReleaseGraphic3dClipPlaneHandle(Handle_Graphic3d_ClipPlane* Argument)
     {
         ReleaseStandardTransientHandle((Handle_Standard_Transient*)Argument);
     }
@@ -591,19 +593,19 @@ internal partial class Module1
     /// <summary>
     /// Only the name string at offset 104 of the material aspect is released here.
     /// </summary>
-    internal static unsafe void cnq(Graphic3d_MaterialAspect* Argument)
+    internal static unsafe void DestroyGraphic3dMaterialAspect(Graphic3d_MaterialAspect* Argument)
     {
-        bfs((TCollection_AsciiString*)((nint)Argument + 104));
+        DestroyTCollectionAsciiString((TCollection_AsciiString*)((nint)Argument + 104));
     }
 
     internal static unsafe void cnr(std.li* Argument)
     {
-        cnp((Handle_Graphic3d_ClipPlane*)((nint)Argument + 4));
+        ReleaseGraphic3dClipPlaneHandle((Handle_Graphic3d_ClipPlane*)((nint)Argument + 4));
     }
 
     internal static unsafe void cns(std.lj* Argument)
     {
-        cnp((Handle_Graphic3d_ClipPlane*)((nint)Argument + 4));
+        ReleaseGraphic3dClipPlaneHandle((Handle_Graphic3d_ClipPlane*)((nint)Argument + 4));
     }
 
     /// <summary>
@@ -612,295 +614,295 @@ internal partial class Module1
     /// </summary>
     internal static unsafe mrb_value reset(mrb_state* mrb, mrb_value self)
     {
-        doe(AccessV3dView((Handle_V3d_View*)((nint)CurrentViewer + 8)), 1u);
+        V3dViewReset(AccessV3dView((Handle_V3d_View*)((nint)CurrentViewer + 8)), 1u);
         return mrb_nil_value();
     }
 
-    internal static unsafe void cnt(Handle_Visual3d_ViewManager* Argument)
+    internal static unsafe void ReleaseVisual3dViewManagerHandle(Handle_Visual3d_ViewManager* Argument)
     {
         ReleaseGraphic3dStructureManagerHandle((Handle_Graphic3d_StructureManager*)Argument);
     }
 
-    internal static unsafe void cnu(Handle_Graphic3d_Group* Argument)
+    internal static unsafe void ReleaseGraphic3dGroupHandle(Handle_Graphic3d_Group* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
     [SpecialName]
-    internal static unsafe TopoDS_Vertex* ckw(TopoDS_Vertex* Argument, TopoDS_Vertex* Arg)
+    internal static unsafe TopoDS_Vertex* ConstructTopoDSVertex(TopoDS_Vertex* Argument, TopoDS_Vertex* Arg)
     {
-        bou((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        ConstructTopoDSShape((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
         return Argument;
     }
 
-    internal static unsafe void cnw(BRepLib_MakeVertex* Argument)
+    internal static unsafe void DestroyBRepLibMakeVertex(BRepLib_MakeVertex* Argument)
     {
-        cnx((BRepLib_MakeShape*)Argument);
+        DestroyBRepLibMakeShape((BRepLib_MakeShape*)Argument);
     }
 
-    internal static unsafe void coc(Handle_TColgp_HArray1OfPnt* Argument)
-    {
-        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
-    }
-
-    internal static unsafe void coe(Handle_TColStd_HArray1OfBoolean* Argument)
+    internal static unsafe void ReleaseTColgpHArray1OfPntHandle(Handle_TColgp_HArray1OfPnt* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void cof(Handle_Geom_BSplineCurve* Argument)
+    internal static unsafe void ReleaseTColStdHArray1OfBooleanHandle(Handle_TColStd_HArray1OfBoolean* Argument)
+    {
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void ReleaseGeomBSplineCurveHandle(Handle_Geom_BSplineCurve* Argument)
     {
         ReleaseGeomBoundedCurveHandle((Handle_Geom_BoundedCurve*)Argument);
     }
 
     [SpecialName]
-    internal static unsafe TopoDS_Edge* coh(TopoDS_Edge* Argument, TopoDS_Edge* Arg)
+    internal static unsafe TopoDS_Edge* ConstructTopoDSEdge(TopoDS_Edge* Argument, TopoDS_Edge* Arg)
     {
-        bou((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        ConstructTopoDSShape((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
         return Argument;
     }
 
-    internal static unsafe void coj(Handle_TColgp_HArray1OfVec* Argument)
+    internal static unsafe void ReleaseTColgpHArray1OfVecHandle(Handle_TColgp_HArray1OfVec* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void cok(Handle_TColStd_HArray1OfReal* Argument)
+    internal static unsafe void ReleaseTColStdHArray1OfRealHandle(Handle_TColStd_HArray1OfReal* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void con(BRepPrim_Wedge* Argument)
+    internal static unsafe void DestroyBRepPrimWedge(BRepPrim_Wedge* Argument)
     {
-        coo((BRepPrim_GWedge*)Argument);
+        DestroyBRepPrimGWedge((BRepPrim_GWedge*)Argument);
     }
 
-    internal static unsafe void coq(BRepPrimAPI_MakeOneAxis* Argument)
+    internal static unsafe void DestroyBRepPrimAPIMakeOneAxis(BRepPrimAPI_MakeOneAxis* Argument)
     {
-        bxe((BRepBuilderAPI_MakeShape*)Argument);
+        DestroyBRepBuilderAPIMakeShape((BRepBuilderAPI_MakeShape*)Argument);
     }
 
-    internal static unsafe void cor(BRepPrim_Sphere* Argument)
+    internal static unsafe void DestroyBRepPrimSphere(BRepPrim_Sphere* Argument)
     {
-        cos((BRepPrim_Revolution*)Argument);
+        DestroyBRepPrimRevolution((BRepPrim_Revolution*)Argument);
     }
 
-    internal static unsafe void cot(Handle_Geom2d_Curve* Argument)
+    internal static unsafe void ReleaseGeom2dCurveHandle(Handle_Geom2d_Curve* Argument)
     {
         ReleaseGeom2dGeometryHandle((Handle_Geom2d_Geometry*)Argument);
     }
 
-    internal static unsafe void cov(BRepPrim_Cylinder* Argument)
+    internal static unsafe void DestroyBRepPrimCylinder(BRepPrim_Cylinder* Argument)
     {
-        cos((BRepPrim_Revolution*)Argument);
+        DestroyBRepPrimRevolution((BRepPrim_Revolution*)Argument);
     }
 
-    internal static unsafe void cox(BRepPrim_Cone* Argument)
+    internal static unsafe void DestroyBRepPrimCone(BRepPrim_Cone* Argument)
     {
-        cos((BRepPrim_Revolution*)Argument);
+        DestroyBRepPrimRevolution((BRepPrim_Revolution*)Argument);
     }
 
-    internal static unsafe void coz(BRepPrim_Torus* Argument)
+    internal static unsafe void DestroyBRepPrimTorus(BRepPrim_Torus* Argument)
     {
-        cos((BRepPrim_Revolution*)Argument);
+        DestroyBRepPrimRevolution((BRepPrim_Revolution*)Argument);
     }
 
-    internal static unsafe void cpb(BRepLib_MakeFace* Argument)
+    internal static unsafe void DestroyBRepLibMakeFace(BRepLib_MakeFace* Argument)
     {
-        cnx((BRepLib_MakeShape*)Argument);
+        DestroyBRepLibMakeShape((BRepLib_MakeShape*)Argument);
     }
 
-    internal static unsafe TopoDS_Wire* cpc(TopoDS_Wire* Argument, TopoDS_Wire* Arg)
+    internal static unsafe TopoDS_Wire* AssignTopoDSWire(TopoDS_Wire* Argument, TopoDS_Wire* Arg)
     {
-        ckl((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        AssignTopoDSShape((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
         return Argument;
     }
 
-    internal static unsafe void cpe(BRepPrimAPI_MakeSweep* Argument)
+    internal static unsafe void DestroyBRepPrimAPIMakeSweep(BRepPrimAPI_MakeSweep* Argument)
     {
-        bxe((BRepBuilderAPI_MakeShape*)Argument);
+        DestroyBRepBuilderAPIMakeShape((BRepBuilderAPI_MakeShape*)Argument);
     }
 
-    internal static unsafe void cpg(Handle_BRepFill_LocationLaw* Argument)
-    {
-        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
-    }
-
-    internal static unsafe void cph(Handle_TopTools_HArray2OfShape* Argument)
+    internal static unsafe void ReleaseBRepFillLocationLawHandle(Handle_BRepFill_LocationLaw* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void cpk(Handle_Law_S* Argument)
+    internal static unsafe void ReleaseTopToolsHArray2OfShapeHandle(Handle_TopTools_HArray2OfShape* Argument)
+    {
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void ReleaseLawSHandle(Handle_Law_S* Argument)
     {
         ReleaseLawBSpFuncHandle((Handle_Law_BSpFunc*)Argument);
     }
 
-    internal static unsafe void cpl(Handle_BRepFill_PipeShell* Argument)
+    internal static unsafe void ReleaseBRepFillPipeShellHandle(Handle_BRepFill_PipeShell* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void cpm(Handle_BRepAdaptor_HArray1OfCurve* Argument)
+    internal static unsafe void ReleaseBRepAdaptorHArray1OfCurveHandle(Handle_BRepAdaptor_HArray1OfCurve* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void cpo(Handle_ShapeExtend_WireData* Argument)
+    internal static unsafe void ReleaseShapeExtendWireDataHandle(Handle_ShapeExtend_WireData* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void cpr(Handle_Geom_BezierSurface* Argument)
+    internal static unsafe void ReleaseGeomBezierSurfaceHandle(Handle_Geom_BezierSurface* Argument)
     {
         ReleaseGeomBoundedSurfaceHandle((Handle_Geom_BoundedSurface*)Argument);
     }
 
     [SpecialName]
-    internal static unsafe TopoDS_Face* cps(TopoDS_Face* Argument, TopoDS_Face* Arg)
+    internal static unsafe TopoDS_Face* ConstructTopoDSFace(TopoDS_Face* Argument, TopoDS_Face* Arg)
     {
-        bou((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        ConstructTopoDSShape((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
         return Argument;
     }
 
-    internal static unsafe void cpt(Handle_Geom_BSplineSurface* Argument)
+    internal static unsafe void ReleaseGeomBSplineSurfaceHandle(Handle_Geom_BSplineSurface* Argument)
     {
         ReleaseGeomBoundedSurfaceHandle((Handle_Geom_BoundedSurface*)Argument);
     }
 
     [SpecialName]
-    internal static unsafe TopoDS_Shell* cpv(TopoDS_Shell* Argument, TopoDS_Shell* Arg)
+    internal static unsafe TopoDS_Shell* ConstructTopoDSShell(TopoDS_Shell* Argument, TopoDS_Shell* Arg)
     {
-        bou((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        ConstructTopoDSShape((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
         return Argument;
     }
 
-    internal static unsafe void cpw(BRepLib_MakeShell* Argument)
+    internal static unsafe void DestroyBRepLibMakeShell(BRepLib_MakeShell* Argument)
     {
-        cnx((BRepLib_MakeShape*)Argument);
+        DestroyBRepLibMakeShape((BRepLib_MakeShape*)Argument);
     }
 
-    internal static unsafe void cpx(Handle_Geom_OffsetSurface* Argument)
+    internal static unsafe void ReleaseGeomOffsetSurfaceHandle(Handle_Geom_OffsetSurface* Argument)
     {
         ReleaseGeomSurfaceHandle((Handle_Geom_Surface*)Argument);
     }
 
-    internal static unsafe void cpz(BRepSweep_Prism* Argument)
+    internal static unsafe void DestroyBRepSweepPrism(BRepSweep_Prism* Argument)
     {
-        bzf((BRepSweep_Translation*)Argument);
+        DestroyBRepSweepTranslation((BRepSweep_Translation*)Argument);
     }
 
-    internal static unsafe void cqc(Handle_Adaptor3d_HCurveOnSurface* Argument)
+    internal static unsafe void ReleaseAdaptor3dHCurveOnSurfaceHandle(Handle_Adaptor3d_HCurveOnSurface* Argument)
     {
         ReleaseAdaptor3dHCurveHandle((Handle_Adaptor3d_HCurve*)Argument);
     }
 
-    internal static unsafe void cqe(BRepBuilderAPI_Copy* Argument)
+    internal static unsafe void DestroyBRepBuilderAPICopy(BRepBuilderAPI_Copy* Argument)
     {
-        cqf((BRepBuilderAPI_ModifyShape*)Argument);
+        DestroyBRepBuilderAPIModifyShape((BRepBuilderAPI_ModifyShape*)Argument);
     }
 
-    internal static unsafe void cqh(Handle_BRepTools_Modification* Argument)
+    internal static unsafe void ReleaseBRepToolsModificationHandle(Handle_BRepTools_Modification* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe TopoDS_Edge* cqi(TopoDS_Edge* Argument, TopoDS_Edge* Arg)
+    internal static unsafe TopoDS_Edge* AssignTopoDSEdge(TopoDS_Edge* Argument, TopoDS_Edge* Arg)
     {
-        ckl((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        AssignTopoDSShape((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
         return Argument;
     }
 
-    internal static unsafe void cqk(TopoDS_Solid* Argument)
+    internal static unsafe void DestroyTopoDSSolid(TopoDS_Solid* Argument)
     {
-        bov((TopoDS_Shape*)Argument);
+        DestroyTopoDSShape((TopoDS_Shape*)Argument);
     }
 
-    internal static unsafe TopoDS_Solid* cqm(TopoDS_Solid* Argument, TopoDS_Solid* Arg)
+    internal static unsafe TopoDS_Solid* AssignTopoDSSolid(TopoDS_Solid* Argument, TopoDS_Solid* Arg)
     {
-        ckl((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        AssignTopoDSShape((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
         return Argument;
     }
 
-    internal static unsafe TopoDS_Face* cqo(TopoDS_Face* Argument, TopoDS_Face* Arg)
+    internal static unsafe TopoDS_Face* AssignTopoDSFace(TopoDS_Face* Argument, TopoDS_Face* Arg)
     {
-        ckl((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        AssignTopoDSShape((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
         return Argument;
     }
 
-    internal static unsafe void cqp(Handle_Poly_Triangulation* Argument)
+    internal static unsafe void ReleasePolyTriangulationHandle(Handle_Poly_Triangulation* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void cqq(BRepAlgoAPI_Common* Argument)
+    internal static unsafe void DestroyBRepAlgoAPICommon(BRepAlgoAPI_Common* Argument)
     {
-        bzt((BRepAlgoAPI_BooleanOperation*)Argument);
+        DestroyBRepAlgoAPIBooleanOperation((BRepAlgoAPI_BooleanOperation*)Argument);
     }
 
-    internal static unsafe void cqt(IntCurveSurface_HInter* Argument)
+    internal static unsafe void DestroyIntCurveSurfaceHInter(IntCurveSurface_HInter* Argument)
     {
-        cqu((IntCurveSurface_Intersection*)Argument);
+        DestroyIntCurveSurfaceIntersection((IntCurveSurface_Intersection*)Argument);
     }
 
     [SpecialName]
-    internal static unsafe TopoDS_Solid* ckv(TopoDS_Solid* Argument, TopoDS_Solid* Arg)
+    internal static unsafe TopoDS_Solid* ConstructTopoDSSolid(TopoDS_Solid* Argument, TopoDS_Solid* Arg)
     {
-        bou((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
+        ConstructTopoDSShape((TopoDS_Shape*)Argument, (TopoDS_Shape*)Arg);
         return Argument;
     }
 
-    internal static unsafe void cqx(Handle_Transfer_FinderProcess* Argument)
+    internal static unsafe void ReleaseTransferFinderProcessHandle(Handle_Transfer_FinderProcess* Argument)
     {
         ReleaseTransferProcessForFinderHandle((Handle_Transfer_ProcessForFinder*)Argument);
     }
 
-    internal static unsafe void cqy(Handle_IGESData_IGESModel* Argument)
+    internal static unsafe void ReleaseIGESModelHandle(Handle_IGESData_IGESModel* Argument)
     {
         ReleaseInterfaceModelHandle((Handle_Interface_InterfaceModel*)Argument);
     }
 
-    internal static unsafe void cra(Handle_IGESData_Protocol* Argument)
+    internal static unsafe void ReleaseIGESDataProtocolHandle(Handle_IGESData_Protocol* Argument)
     {
         ReleaseInterfaceProtocolHandle((Handle_Interface_Protocol*)Argument);
     }
 
-    internal static unsafe void crd(Handle_Interface_NodeOfGeneralLib* Argument)
+    internal static unsafe void ReleaseInterfaceNodeOfGeneralLibHandle(Handle_Interface_NodeOfGeneralLib* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void cre(Handle_IGESData_NodeOfSpecificLib* Argument)
+    internal static unsafe void ReleaseIGESDataNodeOfSpecificLibHandle(Handle_IGESData_NodeOfSpecificLib* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void crf(IGESControl_Reader* Argument)
+    internal static unsafe void DestroyIGESControlReader(IGESControl_Reader* Argument)
     {
-        bup((XSControl_Reader*)Argument);
+        DestroyXSControlReader((XSControl_Reader*)Argument);
     }
 
-    internal static unsafe void crg(StlAPI_Writer* Argument)
+    internal static unsafe void DestroyStlAPIWriter(StlAPI_Writer* Argument)
     {
-        crh((Handle_StlMesh_Mesh*)((nint)Argument + 24));
+        ReleaseStlMeshMeshHandle((Handle_StlMesh_Mesh*)((nint)Argument + 24));
     }
 
-    internal static unsafe void crh(Handle_StlMesh_Mesh* Argument)
-    {
-        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
-    }
-
-    internal static unsafe void crj(Handle_VrmlConverter_Drawer* Argument)
+    internal static unsafe void ReleaseStlMeshMeshHandle(Handle_StlMesh_Mesh* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void crk(Handle_VrmlConverter_Projector* Argument)
+    internal static unsafe void ReleaseVrmlConverterDrawerHandle(Handle_VrmlConverter_Drawer* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
 
-    internal static unsafe void crl(Handle_Vrml_Material* Argument)
+    internal static unsafe void ReleaseVrmlConverterProjectorHandle(Handle_VrmlConverter_Projector* Argument)
+    {
+        ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
+    }
+
+    internal static unsafe void ReleaseVrmlMaterialHandle(Handle_Vrml_Material* Argument)
     {
         ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)Argument);
     }
@@ -953,7 +955,7 @@ internal partial class Module1
     internal static unsafe std.lg* csf(std.lg* Argument, int* _Val1, TopoDS_Shape* _Val2)
     {
         *(int*)Argument = *_Val1;
-        bou((TopoDS_Shape*)((nint)Argument + 4), _Val2);
+        ConstructTopoDSShape((TopoDS_Shape*)((nint)Argument + 4), _Val2);
         return Argument;
     }
 

@@ -55,53 +55,53 @@ internal struct IGESControl_Controller;
 
 internal partial class Module1
 {
-    internal static unsafe void cnx(BRepLib_MakeShape* Argument)
+    internal static unsafe void DestroyBRepLibMakeShape(BRepLib_MakeShape* Argument)
     {
-        bov((TopoDS_Shape*)Argument);
+        DestroyTopoDSShape((TopoDS_Shape*)Argument);
     }
 
-    internal static unsafe void bxe(BRepBuilderAPI_MakeShape* Argument)
+    internal static unsafe void DestroyBRepBuilderAPIMakeShape(BRepBuilderAPI_MakeShape* Argument)
     {
-        bov((TopoDS_Shape*)Argument);
+        DestroyTopoDSShape((TopoDS_Shape*)Argument);
     }
 
-    internal static unsafe void cqf(BRepBuilderAPI_ModifyShape* Argument)
+    internal static unsafe void DestroyBRepBuilderAPIModifyShape(BRepBuilderAPI_ModifyShape* Argument)
     {
-        bov((TopoDS_Shape*)Argument);
+        DestroyTopoDSShape((TopoDS_Shape*)Argument);
     }
 
-    internal static unsafe void bzt(BRepAlgoAPI_BooleanOperation* Argument)
+    internal static unsafe void DestroyBRepAlgoAPIBooleanOperation(BRepAlgoAPI_BooleanOperation* Argument)
     {
-        bov((TopoDS_Shape*)Argument);
+        DestroyTopoDSShape((TopoDS_Shape*)Argument);
     }
 
-    internal static unsafe void coo(BRepPrim_GWedge* Argument)
+    internal static unsafe void DestroyBRepPrimGWedge(BRepPrim_GWedge* Argument)
     {
-        bov((TopoDS_Shape*)Argument);
+        DestroyTopoDSShape((TopoDS_Shape*)Argument);
     }
 
-    internal static unsafe void cos(BRepPrim_Revolution* Argument)
+    internal static unsafe void DestroyBRepPrimRevolution(BRepPrim_Revolution* Argument)
     {
-        bov((TopoDS_Shape*)Argument);
+        DestroyTopoDSShape((TopoDS_Shape*)Argument);
     }
 
-    internal static unsafe void bzf(BRepSweep_Translation* Argument)
+    internal static unsafe void DestroyBRepSweepTranslation(BRepSweep_Translation* Argument)
     {
-        bov((TopoDS_Shape*)Argument);
+        DestroyTopoDSShape((TopoDS_Shape*)Argument);
     }
 
-    internal static unsafe void cqu(IntCurveSurface_Intersection* Argument)
+    internal static unsafe void DestroyIntCurveSurfaceIntersection(IntCurveSurface_Intersection* Argument)
     {
-        clg((IntCurveSurface_SequenceOfPnt*)Argument);
-        clh((IntCurveSurface_SequenceOfSeg*)((nint)Argument + 20));
+        ReleaseIntCurveSurfaceSequenceOfPnt((IntCurveSurface_SequenceOfPnt*)Argument);
+        ReleaseIntCurveSurfaceSequenceOfSeg((IntCurveSurface_SequenceOfSeg*)((nint)Argument + 20));
     }
 
-    internal static unsafe void bup(XSControl_Reader* Argument)
+    internal static unsafe void DestroyXSControlReader(XSControl_Reader* Argument)
     {
         ReleaseSequenceOfShape((TopTools_SequenceOfShape*)Argument);
     }
 
-    internal static unsafe void dfu(IGESControl_Controller* Argument, uint flags)
+    internal static unsafe void DeleteIGESControlController(IGESControl_Controller* Argument, uint flags)
     {
         if ((flags & 1) != 0)
         {
@@ -113,11 +113,11 @@ internal partial class Module1
     /// Binds the edge (key) to the face (item) in the wires-on-shape's map at +8: a new node at the
     /// end, with copies of both.
     /// </summary>
-    internal static unsafe void dub(LocOpe_WiresOnShape* Argument, TopoDS_Edge* E, TopoDS_Face* F)
+    internal static unsafe void LocOpeWiresOnShapeBind(LocOpe_WiresOnShape* Argument, TopoDS_Edge* E, TopoDS_Face* F)
     {
         int node = malloc(28);
-        bou((TopoDS_Shape*)(node + 4), (TopoDS_Shape*)E);
-        bou((TopoDS_Shape*)(node + 16), (TopoDS_Shape*)F);
+        ConstructTopoDSShape((TopoDS_Shape*)(node + 4), (TopoDS_Shape*)E);
+        ConstructTopoDSShape((TopoDS_Shape*)(node + 16), (TopoDS_Shape*)F);
         int* last = (int*)((nint)Argument + 8);
         while (*last != 0)
         {

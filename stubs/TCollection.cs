@@ -49,31 +49,31 @@ internal partial class Module1
         new Span<byte>(collection, size).Clear();
     }
 
-    internal static unsafe void dpm(TopoDS_ListOfShape* Argument)
+    internal static unsafe void TopoDSListOfShapeClear(TopoDS_ListOfShape* Argument)
     {
-        ReleaseNodes(Argument, 8, node => bov((TopoDS_Shape*)(node + 4)));
+        ReleaseNodes(Argument, 8, node => DestroyTopoDSShape((TopoDS_Shape*)(node + 4)));
     }
 
-    internal static unsafe void dfc(TopTools_ListOfShape* Argument)
+    internal static unsafe void TopToolsListOfShapeClear(TopTools_ListOfShape* Argument)
     {
-        dpm((TopoDS_ListOfShape*)Argument);
+        TopoDSListOfShapeClear((TopoDS_ListOfShape*)Argument);
     }
 
-    internal static unsafe void dud(AIS_ListOfInteractive* Argument)
+    internal static unsafe void AISListOfInteractiveClear(AIS_ListOfInteractive* Argument)
     {
         ReleaseNodes(Argument, 8, node => ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 4)));
     }
 
-    internal static unsafe int bmp(TCollection_BaseSequence* Argument)
+    internal static unsafe int TCollectionBaseSequenceLength(TCollection_BaseSequence* Argument)
     {
         return *(int*)((nint)Argument + 16);
     }
 
-    internal static unsafe Message_ProgressScale* djb(Message_SequenceOfProgressScale* Argument, int Index)
+    internal static unsafe Message_ProgressScale* SequenceOfProgressScaleChangeValue(Message_SequenceOfProgressScale* Argument, int Index)
     {
-        if (Index < 1 || Index > bmp((TCollection_BaseSequence*)Argument))
+        if (Index < 1 || Index > TCollectionBaseSequenceLength((TCollection_BaseSequence*)Argument))
         {
-            dgp(0);
+            StandardOutOfRangeRaise(0);
         }
         int node = *(int*)Argument;
         for (int i = 1; i < Index; i++)
@@ -83,83 +83,83 @@ internal partial class Module1
         return (Message_ProgressScale*)(node + 8);
     }
 
-    internal static unsafe void dus(IntCurveSurface_SequenceOfPnt* Argument)
+    internal static unsafe void IntCurveSurfaceSequenceOfPntClear(IntCurveSurface_SequenceOfPnt* Argument)
     {
         ReleaseNodes(Argument, 20, null);
     }
 
-    internal static unsafe void dpn(IntCurveSurface_SequenceOfSeg* Argument)
+    internal static unsafe void IntCurveSurfaceSequenceOfSegClear(IntCurveSurface_SequenceOfSeg* Argument)
     {
         ReleaseNodes(Argument, 20, null);
     }
 
-    internal static unsafe void dvn(TColStd_SequenceOfInteger* Argument)
+    internal static unsafe void TColStdSequenceOfIntegerClear(TColStd_SequenceOfInteger* Argument)
     {
         ReleaseNodes(Argument, 20, null);
     }
 
-    internal static unsafe void dpk(TColStd_SequenceOfReal* Argument)
+    internal static unsafe void TColStdSequenceOfRealClear(TColStd_SequenceOfReal* Argument)
     {
         ReleaseNodes(Argument, 20, null);
     }
 
-    internal static unsafe void dtu(TColgp_SequenceOfPnt* Argument)
+    internal static unsafe void TColgpSequenceOfPntClear(TColgp_SequenceOfPnt* Argument)
     {
         ReleaseNodes(Argument, 20, null);
     }
 
-    internal static unsafe void dja(TColStd_SequenceOfTransient* Argument)
+    internal static unsafe void TColStdSequenceOfTransientClear(TColStd_SequenceOfTransient* Argument)
     {
         ReleaseNodes(Argument, 20, node => ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 8)));
     }
 
-    internal static unsafe void djq(TopTools_SequenceOfShape* Argument)
+    internal static unsafe void TopToolsSequenceOfShapeClear(TopTools_SequenceOfShape* Argument)
     {
-        ReleaseNodes(Argument, 20, node => bov((TopoDS_Shape*)(node + 8)));
+        ReleaseNodes(Argument, 20, node => DestroyTopoDSShape((TopoDS_Shape*)(node + 8)));
     }
 
-    internal static unsafe void dmk(TopTools_DataMapOfShapeListOfShape* Argument)
+    internal static unsafe void TopToolsDataMapOfShapeListOfShapeClear(TopTools_DataMapOfShapeListOfShape* Argument)
     {
-        dqi((TopTools_IndexedDataMapOfShapeListOfShape*)Argument);
+        TopToolsIndexedDataMapOfShapeListOfShapeClear((TopTools_IndexedDataMapOfShapeListOfShape*)Argument);
     }
 
-    internal static unsafe void dnq(TopTools_IndexedDataMapOfShapeShape* Argument)
+    internal static unsafe void TopToolsIndexedDataMapOfShapeShapeClear(TopTools_IndexedDataMapOfShapeShape* Argument)
     {
         ReleaseNodes(Argument, 8, node =>
         {
-            bov((TopoDS_Shape*)(node + 4));
-            bov((TopoDS_Shape*)(node + 16));
+            DestroyTopoDSShape((TopoDS_Shape*)(node + 4));
+            DestroyTopoDSShape((TopoDS_Shape*)(node + 16));
         });
     }
 
-    internal static unsafe void dqi(TopTools_IndexedDataMapOfShapeListOfShape* Argument)
+    internal static unsafe void TopToolsIndexedDataMapOfShapeListOfShapeClear(TopTools_IndexedDataMapOfShapeListOfShape* Argument)
     {
         ReleaseNodes(Argument, 8, node =>
         {
-            bov((TopoDS_Shape*)(node + 4));
-            dfc((TopTools_ListOfShape*)(node + 16));
+            DestroyTopoDSShape((TopoDS_Shape*)(node + 4));
+            TopToolsListOfShapeClear((TopTools_ListOfShape*)(node + 16));
         });
     }
 
     /// <summary>
-    /// del, djo and dfr are the maps' destructors: they empty the map and leave its own block, which
-    /// the callers own, whatever the flag.
+    /// TopToolsMapOfShapeClear, StorageMapOfCallBackClear and PTColStdTransientPersistentMapClear
+    /// empty the map and leave its own block, which the callers own, whatever the flag.
     /// </summary>
-    internal static unsafe void del(TopTools_MapOfShape* Argument, uint flags)
+    internal static unsafe void TopToolsMapOfShapeClear(TopTools_MapOfShape* Argument, uint flags)
     {
-        ReleaseNodes(Argument, 8, node => bov((TopoDS_Shape*)(node + 4)));
+        ReleaseNodes(Argument, 8, node => DestroyTopoDSShape((TopoDS_Shape*)(node + 4)));
     }
 
-    internal static unsafe void djo(Storage_MapOfCallBack* Argument, uint flags)
+    internal static unsafe void StorageMapOfCallBackClear(Storage_MapOfCallBack* Argument, uint flags)
     {
         ReleaseNodes(Argument, 8, node =>
         {
-            bfs((TCollection_AsciiString*)(node + 4));
+            DestroyTCollectionAsciiString((TCollection_AsciiString*)(node + 4));
             ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 12));
         });
     }
 
-    internal static unsafe void dfr(PTColStd_TransientPersistentMap* Argument, uint flags)
+    internal static unsafe void PTColStdTransientPersistentMapClear(PTColStd_TransientPersistentMap* Argument, uint flags)
     {
         ReleaseNodes(Argument, 8, node =>
         {
@@ -169,12 +169,12 @@ internal partial class Module1
     }
 
     /// <summary>The kernel's Standard_OutOfRange raise.</summary>
-    internal static void dgp(int message)
+    internal static void StandardOutOfRangeRaise(int message)
     {
         throw new IndexOutOfRangeException();
     }
 
-    internal static unsafe void bfs(TCollection_AsciiString* Argument)
+    internal static unsafe void DestroyTCollectionAsciiString(TCollection_AsciiString* Argument)
     {
         free(*(int*)Argument);
         *(int*)Argument = 0;

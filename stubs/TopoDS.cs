@@ -40,42 +40,42 @@ internal enum TopAbs_Orientation
 
 internal partial class Module1
 {
-    internal static unsafe TopLoc_SListOfItemLocation* dnw(TopLoc_SListOfItemLocation* Argument, TopLoc_SListOfItemLocation* Other)
+    internal static unsafe TopLoc_SListOfItemLocation* TopLocSListOfItemLocationAssign(TopLoc_SListOfItemLocation* Argument, TopLoc_SListOfItemLocation* Other)
     {
         AssignTransient((int*)Argument, *(int*)Other);
         return Argument;
     }
 
-    internal static unsafe void bou(TopoDS_Shape* Argument)
+    internal static unsafe void ConstructTopoDSShape(TopoDS_Shape* Argument)
     {
         *(int*)Argument = 0;
         *(int*)((nint)Argument + 4) = 0;
         *(int*)((nint)Argument + 8) = (int)TopAbs_Orientation.TopAbs_EXTERNAL;
     }
 
-    internal static unsafe void bou(TopoDS_Shape* Argument, TopoDS_Shape* Other)
+    internal static unsafe void ConstructTopoDSShape(TopoDS_Shape* Argument, TopoDS_Shape* Other)
     {
-        bou(Argument);
-        ckl(Argument, Other);
+        ConstructTopoDSShape(Argument);
+        AssignTopoDSShape(Argument, Other);
     }
 
-    internal static unsafe void bov(TopoDS_Shape* Argument)
+    internal static unsafe void DestroyTopoDSShape(TopoDS_Shape* Argument)
     {
         ReleaseTopoDSTShapeHandle((Handle_TopoDS_TShape*)Argument);
         ReleaseTransient((int*)((nint)Argument + 4));
     }
 
-    internal static unsafe void byq(TopoDS_Face* Argument)
+    internal static unsafe void DestroyTopoDSFace(TopoDS_Face* Argument)
     {
-        bov((TopoDS_Shape*)Argument);
+        DestroyTopoDSShape((TopoDS_Shape*)Argument);
     }
 
-    internal static unsafe void cjz(TopoDS_TShape* Argument)
+    internal static unsafe void DestroyTopoDSTShape(TopoDS_TShape* Argument)
     {
-        dpm((TopoDS_ListOfShape*)((nint)Argument + 8));
+        TopoDSListOfShapeClear((TopoDS_ListOfShape*)((nint)Argument + 8));
     }
 
-    internal static unsafe TopAbs_ShapeEnum ckg(TopoDS_Shape* Argument)
+    internal static unsafe TopAbs_ShapeEnum TopoDSShapeShapeType(TopoDS_Shape* Argument)
     {
         return (TopAbs_ShapeEnum)(*(int*)(*(int*)Argument + 20));
     }

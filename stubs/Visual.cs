@@ -15,25 +15,25 @@ internal struct Prs3d_Presentation;
 
 internal partial class Module1
 {
-    internal static unsafe void dqt(AIS_InteractiveContext* Argument, Handle_AIS_InteractiveObject* anIObj, uint updateViewer, uint allModes)
+    internal static unsafe void AISInteractiveContextRedisplay(AIS_InteractiveContext* Argument, Handle_AIS_InteractiveObject* anIObj, uint updateViewer, uint allModes)
     {
         *(int*)((nint)Argument + 8) += 1;
         Console.WriteLine("context: redisplay " + *(int*)anIObj);
     }
 
-    internal static unsafe void dqz(AIS_InteractiveContext* Argument)
+    internal static unsafe void AISInteractiveContextUpdateCurrentViewer(AIS_InteractiveContext* Argument)
     {
         *(int*)((nint)Argument + 12) += 1;
         Console.WriteLine("context: update viewer");
     }
 
-    internal static unsafe void dnz(V3d_View* Argument)
+    internal static unsafe void V3dViewRedraw(V3d_View* Argument)
     {
         *(int*)((nint)Argument + 8) += 1;
         Console.WriteLine("view: redraw");
     }
 
-    internal static unsafe void doe(V3d_View* Argument, uint update)
+    internal static unsafe void V3dViewReset(V3d_View* Argument, uint update)
     {
         *(int*)((nint)Argument + 12) += 1;
         Console.WriteLine("view: reset");

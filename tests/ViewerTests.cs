@@ -104,11 +104,11 @@ public unsafe class ViewerTests
         int curve = malloc(16);
         var typed = (Handle_Geom_BSplineCurve*)malloc(4);
         var model = (Handle_IGESData_IGESModel*)malloc(4);
-        bsa(typed, (Geom_BSplineCurve*)curve);
+        AssignGeomBSplineCurve(typed, (Geom_BSplineCurve*)curve);
         AssignIGESModel(model, (Handle_IGESData_IGESModel*)typed);
         Assert.Equal(2, Count(curve));
 
-        cof(typed);
+        ReleaseGeomBSplineCurveHandle(typed);
         AssignIGESModel(model, model);
         Assert.Equal(new[] { 1, curve }, new[] { Count(curve), *(int*)model });
         Assert.NotEqual(curve, malloc(16));
@@ -125,26 +125,26 @@ public unsafe class ViewerTests
         int tshape = *(int*)edge, item = malloc(8);
         var location = (TopLoc_Location*)malloc(4);
         AssignStandardTransient((Handle_Standard_Transient*)location, (Standard_Transient*)item);
-        ckd(edge, location);
-        Assert.Equal(item, *(int*)ckd(edge));
+        TopoDSShapeLocation(edge, location);
+        Assert.Equal(item, *(int*)TopoDSShapeLocation(edge));
         *(int*)((nint)edge + 8) = (int)TopAbs_Orientation.TopAbs_REVERSED;
 
-        ckl(copy, edge);
+        AssignTopoDSShape(copy, edge);
 
-        Assert.Equal(new[] { tshape, item }, new[] { *(int*)copy, *(int*)ckd(copy) });
-        Assert.Equal(TopAbs_Orientation.TopAbs_REVERSED, ckf(copy));
+        Assert.Equal(new[] { tshape, item }, new[] { *(int*)copy, *(int*)TopoDSShapeLocation(copy) });
+        Assert.Equal(TopAbs_Orientation.TopAbs_REVERSED, TopoDSShapeOrientation(copy));
         Assert.Equal(new[] { 2, 3 }, new[] { Count(tshape), Count(item) });
 
         var none = (TopoDS_Shape*)malloc(12);
-        bou(none);
-        Assert.Equal(0u, ckp(none, TopAbs_ShapeEnum.TopAbs_FACE));
-        Assert.Equal(1u, ckp(edge, TopAbs_ShapeEnum.TopAbs_FACE));
-        Assert.Equal(0u, ckp(edge, TopAbs_ShapeEnum.TopAbs_EDGE));
+        ConstructTopoDSShape(none);
+        Assert.Equal(0u, TopoDS_Mismatch(none, TopAbs_ShapeEnum.TopAbs_FACE));
+        Assert.Equal(1u, TopoDS_Mismatch(edge, TopAbs_ShapeEnum.TopAbs_FACE));
+        Assert.Equal(0u, TopoDS_Mismatch(edge, TopAbs_ShapeEnum.TopAbs_EDGE));
 
         *(int*)(tshape + 16) = 0x14;
-        cka((TopoDS_TShape*)tshape, 1u);
+        TopoDSTShapeOrientable((TopoDS_TShape*)tshape, 1u);
         Assert.Equal(0x1C, *(int*)(tshape + 16));
-        cka((TopoDS_TShape*)tshape, 0u);
+        TopoDSTShapeOrientable((TopoDS_TShape*)tshape, 0u);
         Assert.Equal(0x14, *(int*)(tshape + 16));
     }
 
@@ -154,15 +154,15 @@ public unsafe class ViewerTests
         var ais = (AIS_Shape*)malloc(324);
         TopoDS_Shape* solid = NewShape(TopAbs_ShapeEnum.TopAbs_SOLID);
 
-        ckk(ais, solid);
+        AISShapeSet(ais, solid);
 
-        Assert.Equal((nint)ais + 240, (nint)ckm(ais));
-        Assert.Equal(*(int*)solid, *(int*)ckm(ais));
+        Assert.Equal((nint)ais + 240, (nint)AISShapeShape(ais));
+        Assert.Equal(*(int*)solid, *(int*)AISShapeShape(ais));
         Assert.Equal(1, *(int*)((nint)ais + 320));
         var iterator = (AIS_ListIteratorOfListOfInteractive*)malloc(4);
-        Assert.Equal(0u, cko(iterator));
+        Assert.Equal(0u, AISListIteratorOfListOfInteractiveMore(iterator));
         *(int*)iterator = malloc(8);
-        Assert.Equal(1u, cko(iterator));
+        Assert.Equal(1u, AISListIteratorOfListOfInteractiveMore(iterator));
     }
 
     [Fact]
@@ -174,10 +174,10 @@ public unsafe class ViewerTests
         *(int*)((nint)triangles + 4) = 3;
         *(int*)((nint)triangles + 8) = data - 12;
 
-        Assert.Equal(data, (int)cml(triangles, 1));
-        Assert.Equal(data + 24, (int)cml(triangles, 3));
-        Assert.Throws<IndexOutOfRangeException>(() => cml(triangles, 0));
-        Assert.Throws<IndexOutOfRangeException>(() => cml(triangles, 4));
+        Assert.Equal(data, (int)PolyArray1OfTriangleValue(triangles, 1));
+        Assert.Equal(data + 24, (int)PolyArray1OfTriangleValue(triangles, 3));
+        Assert.Throws<IndexOutOfRangeException>(() => PolyArray1OfTriangleValue(triangles, 0));
+        Assert.Throws<IndexOutOfRangeException>(() => PolyArray1OfTriangleValue(triangles, 4));
     }
 
     [Fact]
@@ -202,10 +202,10 @@ public unsafe class ViewerTests
     public void SplitShapeBindsTheEdgeToTheFaceAndTheFixerGivesItsWireData()
     {
         int split = malloc(100), wires = malloc(16);
-        cls((Handle_LocOpe_WiresOnShape*)(split + 96), (LocOpe_WiresOnShape*)wires);
+        ConstructLocOpeWiresOnShapeHandle((Handle_LocOpe_WiresOnShape*)(split + 96), (LocOpe_WiresOnShape*)wires);
         TopoDS_Shape* edge = NewShape(TopAbs_ShapeEnum.TopAbs_EDGE), face = NewShape(TopAbs_ShapeEnum.TopAbs_FACE);
 
-        cmb((BRepFeat_SplitShape*)split, (TopoDS_Edge*)edge, (TopoDS_Face*)face);
+        BRepFeatSplitShapeAdd((BRepFeat_SplitShape*)split, (TopoDS_Edge*)edge, (TopoDS_Face*)face);
 
         int node = *(int*)(wires + 8);
         Assert.Equal(1, *(int*)(wires + 12));
@@ -214,7 +214,7 @@ public unsafe class ViewerTests
 
         int fixer = malloc(64), analyzer = malloc(12);
         AssignStandardTransient((Handle_Standard_Transient*)(fixer + 60), (Standard_Transient*)analyzer);
-        Assert.Equal(analyzer + 8, (int)cmv((ShapeFix_Wire*)fixer));
+        Assert.Equal(analyzer + 8, (int)ShapeFixWireWireData((ShapeFix_Wire*)fixer));
     }
 
     [Fact]
@@ -224,9 +224,9 @@ public unsafe class ViewerTests
         int tshape = *(int*)shape;
         int list = malloc(8), sequence = malloc(20), map = malloc(8);
         int listNode = malloc(16), sequenceNode = malloc(20), mapNode = malloc(16);
-        bou((TopoDS_Shape*)(listNode + 4), shape);
-        bou((TopoDS_Shape*)(sequenceNode + 8), shape);
-        bou((TopoDS_Shape*)(mapNode + 4), shape);
+        ConstructTopoDSShape((TopoDS_Shape*)(listNode + 4), shape);
+        ConstructTopoDSShape((TopoDS_Shape*)(sequenceNode + 8), shape);
+        ConstructTopoDSShape((TopoDS_Shape*)(mapNode + 4), shape);
         *(int*)list = *(int*)(list + 4) = listNode;
         *(int*)sequence = *(int*)(sequence + 4) = sequenceNode;
         *(int*)(sequence + 16) = 1;
@@ -236,7 +236,7 @@ public unsafe class ViewerTests
 
         ReleaseListOfShape((TopTools_ListOfShape*)list);
         ReleaseSequenceOfShape((TopTools_SequenceOfShape*)sequence);
-        clj((TopTools_MapOfShape*)map);
+        ReleaseTopToolsMapOfShape((TopTools_MapOfShape*)map);
 
         Assert.Equal(1, Count(tshape));
         Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { *(int*)list, *(int*)sequence, *(int*)(sequence + 16), *(int*)map });
@@ -249,10 +249,10 @@ public unsafe class ViewerTests
         TopoDS_Shape* shape = NewShape(TopAbs_ShapeEnum.TopAbs_SOLID);
         int wedge = malloc(12), item = malloc(8);
         AssignStandardTransient((Handle_Standard_Transient*)((nint)shape + 4), (Standard_Transient*)item);
-        bou((TopoDS_Shape*)wedge, shape);
+        ConstructTopoDSShape((TopoDS_Shape*)wedge, shape);
         Assert.Equal(new[] { 2, 2 }, new[] { Count(*(int*)shape), Count(item) });
 
-        con((BRepPrim_Wedge*)wedge);
+        DestroyBRepPrimWedge((BRepPrim_Wedge*)wedge);
 
         Assert.Equal(new[] { 1, 1 }, new[] { Count(*(int*)shape), Count(item) });
         Assert.Equal(0, *(int*)wedge);
@@ -262,7 +262,7 @@ public unsafe class ViewerTests
         *(int*)(intersection + 20) = *(int*)(intersection + 24) = malloc(80);
         *(int*)(intersection + 16) = *(int*)(intersection + 36) = 1;
 
-        cqt((IntCurveSurface_HInter*)intersection);
+        DestroyIntCurveSurfaceHInter((IntCurveSurface_HInter*)intersection);
 
         Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { *(int*)intersection, *(int*)(intersection + 16), *(int*)(intersection + 20), *(int*)(intersection + 36) });
     }
