@@ -527,7 +527,7 @@ internal partial class Module1
     /// global CurrentViewer before running the command, because the script callbacks (update,
     /// redraw, reset, redisplay) reach the viewer only through CurrentViewer.
     /// </summary>
-    internal static unsafe int RunCommand(OCCViewer* Argument, sbyte* command, std.ao* errmsg)
+    internal static unsafe int RunCommand(OCCViewer* Argument, sbyte* command, std.basic_string* errmsg)
     {
         if (*(int*)((nint)Argument + 80) == 0)
         {
@@ -541,12 +541,12 @@ internal partial class Module1
         return RunInInterpreter(*(int*)((nint)Argument + 80), command, errmsg);
     }
 
-    internal static unsafe void cnm(std.lg* Argument)
+    internal static unsafe void DestroyPair(std.ShapePair* Argument)
     {
         DestroyTopoDSShape((TopoDS_Shape*)((nint)Argument + 4));
     }
 
-    internal static unsafe void cnn(std.lh* Argument)
+    internal static unsafe void DestroyPair(std.ShapeMap.value_type* Argument)
     {
         DestroyTopoDSShape((TopoDS_Shape*)((nint)Argument + 4));
     }
@@ -598,12 +598,12 @@ internal partial class Module1
         DestroyTCollectionAsciiString((TCollection_AsciiString*)((nint)Argument + 104));
     }
 
-    internal static unsafe void cnr(std.li* Argument)
+    internal static unsafe void DestroyPair(std.ClipPlanePair* Argument)
     {
         ReleaseGraphic3dClipPlaneHandle((Handle_Graphic3d_ClipPlane*)((nint)Argument + 4));
     }
 
-    internal static unsafe void cns(std.lj* Argument)
+    internal static unsafe void DestroyPair(std.ClipPlaneMap.value_type* Argument)
     {
         ReleaseGraphic3dClipPlaneHandle((Handle_Graphic3d_ClipPlane*)((nint)Argument + 4));
     }
@@ -915,71 +915,71 @@ internal partial class Module1
         return mrb_fixnum_value(123);
     }
 
-    internal static unsafe int crn(dl* Argument)
+    internal static unsafe int size(dl* Argument)
     {
         return *(int*)((nint)Argument + 28);
     }
 
     /// <summary>
-    /// Builds an iterator from the node pointer at offset 24 of the container; cru instead takes
-    /// the node reached through ctd.
+    /// Builds an iterator from the node pointer at offset 24 of the container; begin instead takes
+    /// the node reached through _Lmost.
     /// </summary>
-    internal static unsafe std.le.iterator* crv(std.le* _Right, std.le.iterator* _Result)
+    internal static unsafe std.ShapeMap.iterator* end(std.ShapeMap* Argument, std.ShapeMap.iterator* _Result)
     {
-        ctx(_Result, *(int*)((nint)_Right + 24), _Right);
+        ConstructIterator(_Result, *(int*)((nint)Argument + 24), Argument);
         return _Result;
     }
 
-    internal static unsafe std.le.iterator* cru(std.le* _Right, std.le.iterator* _Result)
+    internal static unsafe std.ShapeMap.iterator* begin(std.ShapeMap* Argument, std.ShapeMap.iterator* _Result)
     {
-        ctx(_Result, *(int*)ctd(_Right), _Right);
+        ConstructIterator(_Result, *(int*)_Lmost(Argument), Argument);
         return _Result;
     }
 
-    internal static unsafe std.lf.iterator* crz(std.lf* _Right, std.lf.iterator* _Result)
+    internal static unsafe std.ClipPlaneMap.iterator* begin(std.ClipPlaneMap* Argument, std.ClipPlaneMap.iterator* _Result)
     {
-        csj(_Result, *(int*)cto(_Right), _Right);
+        ConstructIterator(_Result, *(int*)_Lmost(Argument), Argument);
         return _Result;
     }
 
-    internal static unsafe std.lf.iterator* csa(std.lf* _Right, std.lf.iterator* _Result)
+    internal static unsafe std.ClipPlaneMap.iterator* end(std.ClipPlaneMap* Argument, std.ClipPlaneMap.iterator* _Result)
     {
-        csj(_Result, *(int*)((nint)_Right + 24), _Right);
+        ConstructIterator(_Result, *(int*)((nint)Argument + 24), Argument);
         return _Result;
     }
 
     /// <summary>
-    /// Fills a key/shape pair: the int key at offset 0, then the shape copied in at offset 4. cnm
-    /// and cnn release that same offset-4 shape.
+    /// Fills a key/shape pair: the int key at offset 0, then the shape copied in at offset 4. The
+    /// DestroyPair of a ShapePair and of a ShapeMap.value_type release that same offset-4 shape.
     /// </summary>
-    internal static unsafe std.lg* csf(std.lg* Argument, int* _Val1, TopoDS_Shape* _Val2)
+    internal static unsafe std.ShapePair* ConstructPair(std.ShapePair* Argument, int* _Val1, TopoDS_Shape* _Val2)
     {
         *(int*)Argument = *_Val1;
         ConstructTopoDSShape((TopoDS_Shape*)((nint)Argument + 4), _Val2);
         return Argument;
     }
 
-    internal static unsafe std.lh* csg(std.le.iterator* Argument)
+    internal static unsafe std.ShapeMap.value_type* IteratorValue(std.ShapeMap.iterator* Argument)
     {
-        std.lh* result = cty(Argument);
+        std.ShapeMap.value_type* result = ConstIteratorValue(Argument);
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool csi(std.le.const_iterator* Argument, std.le.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorNotEqual(std.ShapeMap.const_iterator* Argument, std.ShapeMap.const_iterator* _Right)
     {
-        return !cua(Argument, _Right);
+        return !ConstIteratorEqual(Argument, _Right);
     }
 
-    internal static unsafe std.lf.iterator* csj(std.lf.iterator* Argument)
+    internal static unsafe std.ClipPlaneMap.iterator* IteratorIncrement(std.ClipPlaneMap.iterator* Argument)
     {
-        cud((std.lf.const_iterator*)Argument);
+        ConstIteratorIncrement((std.ClipPlaneMap.const_iterator*)Argument);
         return Argument;
     }
 
-    internal static unsafe std.lj* csk(std.lf.iterator* Argument)
+    internal static unsafe std.ClipPlaneMap.value_type* IteratorValue(std.ClipPlaneMap.iterator* Argument)
     {
-        std.lj* result = cue((std.lf.const_iterator*)Argument);
+        std.ClipPlaneMap.value_type* result = ConstIteratorValue((std.ClipPlaneMap.const_iterator*)Argument);
         return result;
     }
 
@@ -989,9 +989,9 @@ internal partial class Module1
     /// the node pointers at offset 4.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool csm(std.lf.const_iterator* Argument, std.lf.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorEqual(std.ClipPlaneMap.const_iterator* Argument, std.ClipPlaneMap.const_iterator* _Right)
     {
-        if (!bfh((std._Iterator_base_aux*)Argument) || !bfg((std._Iterator_base_aux*)Argument, (std._Iterator_base_aux*)_Right))
+        if (!_Has_container((std._Iterator_base_aux*)Argument) || !_Same_container((std._Iterator_base_aux*)Argument, (std._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -999,84 +999,84 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool csn(std.lf.const_iterator* Argument, std.lf.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorNotEqual(std.ClipPlaneMap.const_iterator* Argument, std.ClipPlaneMap.const_iterator* _Right)
     {
-        return !csm(Argument, _Right);
+        return !ConstIteratorEqual(Argument, _Right);
     }
 
     /// <summary>
-    /// Same layout as csf, but the second member is a clip plane handle at offset 4, assigned
+    /// Same layout as a ShapePair, but the second member is a clip plane handle at offset 4, assigned
     /// through AssignGraphic3dClipPlane.
     /// </summary>
-    internal static unsafe std.li* cso(std.li* Argument, int* _Val1, Handle_Graphic3d_ClipPlane* _Val2)
+    internal static unsafe std.ClipPlanePair* ConstructPair(std.ClipPlanePair* Argument, int* _Val1, Handle_Graphic3d_ClipPlane* _Val2)
     {
         *(int*)Argument = *_Val1;
         AssignGraphic3dClipPlane((Handle_Graphic3d_ClipPlane*)((nint)Argument + 4), _Val2);
         return Argument;
     }
 
-    internal static unsafe std.go* csp(std.dg.iterator* Argument)
+    internal static unsafe std.go* IteratorValue(std.dg.iterator* Argument)
     {
-        std.go* result = cuh(Argument);
+        std.go* result = ConstIteratorValue(Argument);
         return result;
     }
 
     /// <summary>
     /// Returns the address 29 bytes into the node, where a one-byte field is read.
     /// </summary>
-    internal static unsafe sbyte* csw(std.ln._Node* _Pnode)
+    internal static unsafe sbyte* _Isnil(std.ShapeMap._Node* _Pnode)
     {
         return (sbyte*)_Pnode + 29L;
     }
 
-    internal static unsafe int* csx(std.ln._Node* _Pnode)
+    internal static unsafe int* _Key(std.ShapeMap._Node* _Pnode)
     {
-        return ctf(cvd(_Pnode));
+        return _Kfn(_Myval(_Pnode));
     }
 
     /// <summary>
-    /// The node's first pointer is at offset 0 and the next at offset 8; csy and csz give the
+    /// The node's first pointer is at offset 0 and the next at offset 8; _Left and _Right give the
     /// address of those slots, not their values.
     /// </summary>
-    internal static unsafe std.ln._Node** csy(std.ln._Node* _Pnode)
+    internal static unsafe std.ShapeMap._Node** _Left(std.ShapeMap._Node* _Pnode)
     {
-        return (std.ln._Node**)_Pnode;
+        return (std.ShapeMap._Node**)_Pnode;
     }
 
-    internal static unsafe std.ln._Node** csz(std.ln._Node* _Pnode)
+    internal static unsafe std.ShapeMap._Node** _Right(std.ShapeMap._Node* _Pnode)
     {
-        return (std.ln._Node**)((nint)_Pnode + 8);
+        return (std.ShapeMap._Node**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe std.le.iterator* cta(std.le* _Left, std.le.iterator* _Result, int* _Keyval)
+    internal static unsafe std.ShapeMap.iterator* lower_bound(std.ShapeMap* Argument, std.ShapeMap.iterator* _Result, int* _Keyval)
     {
-        ctx(_Result, cvj(_Left, _Keyval), _Left);
+        ConstructIterator(_Result, _Lbound(Argument, _Keyval), Argument);
         return _Result;
     }
 
-    internal static unsafe std.lo* ctb(std.le* _Left, std.lo* _Result, int* _Keyval)
+    internal static unsafe std.ShapeMap._Pairii* equal_range(std.ShapeMap* Argument, std.ShapeMap._Pairii* _Result, int* _Keyval)
     {
-        cvi(_Left, _Result, _Keyval);
+        _Eqrange(Argument, _Result, _Keyval);
         return _Result;
     }
 
-    internal static unsafe std.lp* ctb(std.le* _Left, std.lp* _Result, int* _Keyval)
+    internal static unsafe std.ShapeMap._Paircc* equal_range(std.ShapeMap* Argument, std.ShapeMap._Paircc* _Result, int* _Keyval)
     {
-        cvi(_Left, _Result, _Keyval);
+        _Eqrange(Argument, _Result, _Keyval);
         return _Result;
     }
 
     /// <summary>
-    /// The container's head node pointer is read from offset 24, and ctd returns that node's first
+    /// The container's head node pointer is read from offset 24, and _Lmost returns that node's first
     /// link slot.
     /// </summary>
-    internal static unsafe std.ln._Node** ctd(std.le* Argument)
+    internal static unsafe std.ShapeMap._Node** _Lmost(std.ShapeMap* Argument)
     {
-        return csy((std.ln._Node*)(*(int*)((nint)Argument + 24)));
+        return _Left((std.ShapeMap._Node*)(*(int*)((nint)Argument + 24)));
     }
 
-    internal static unsafe std.ln._Node** cte(std.le* Argument)
+    internal static unsafe std.ShapeMap._Node** _Root(std.ShapeMap* Argument)
     {
-        return cvc(*(int*)((nint)Argument + 24));
+        return _Parent(*(int*)((nint)Argument + 24));
     }
 }

@@ -57,7 +57,7 @@ internal partial class Module1
     /// errmsg as mrb_inspect gives it and is cleared, and 1 is returned; else 0. The GC arena is
     /// restored, so that nothing the command made stays protected from the collector.
     /// </summary>
-    internal static unsafe int RunInInterpreter(int interp, sbyte* command, std.ao* errmsg)
+    internal static unsafe int RunInInterpreter(int interp, sbyte* command, std.basic_string* errmsg)
     {
         mrb_state* mrb = *(mrb_state**)interp;
         int* arenaIndex = (int*)((nint)mrb + ArenaIndexOffset);

@@ -12,7 +12,7 @@ internal static class Program
     private static unsafe void Main()
     {
         OCCViewer* viewer = Module1.CreateViewer();
-        std.ao errmsg = default;
+        std.basic_string errmsg = default;
         string line;
         while ((line = Console.ReadLine()) != null)
         {

@@ -8,24 +8,29 @@ namespace std
 {
     /// <summary>std::map of int to TopoDS_Shape.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 32)]
-    internal struct le
+    internal struct ShapeMap
     {
         [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct iterator;
         [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct const_iterator;
+
+        /// <summary>+0 left, +4 parent, +8 right, +12 key, +16 shape, +28 colour, +29 isnil.</summary>
+        [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct _Node;
+
+        /// <summary>The pair of an int key and its shape that a node holds.</summary>
+        [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct value_type;
+
+        /// <summary>Two iterators, and two const iterators: an equal range.</summary>
+        [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct _Pairii;
+        [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct _Paircc;
     }
 
     /// <summary>std::map of int to Handle_Graphic3d_ClipPlane.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 32)]
-    internal struct lf
+    internal struct ClipPlaneMap
     {
         [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct iterator;
         [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct const_iterator;
-    }
-
-    internal struct ln
-    {
-        /// <summary>A node of std.le: +0 left, +4 parent, +8 right, +12 key, +16 shape, +28 colour, +29 isnil.</summary>
-        [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct _Node;
+        [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct value_type;
     }
 
     internal struct dg
@@ -33,13 +38,12 @@ namespace std
         [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct iterator;
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct lg;
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct lh;
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct li;
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lj;
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct lo;
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct lp;
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ao;
+    /// <summary>std::pair of an int and a TopoDS_Shape, and of an int and a Handle_Graphic3d_ClipPlane.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ShapePair;
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ClipPlanePair;
+
+    /// <summary>std::string.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct basic_string;
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Iterator_base_aux;
     internal struct go;
 }
@@ -48,56 +52,56 @@ namespace std
 
 internal partial class Module1
 {
-    internal static unsafe void ctx(std.le.iterator* Argument, int _Pnode, std.le* _Plist)
+    internal static unsafe void ConstructIterator(std.ShapeMap.iterator* Argument, int _Pnode, std.ShapeMap* _Plist)
     {
         *(int*)Argument = (int)_Plist;
         *(int*)((nint)Argument + 4) = _Pnode;
     }
 
-    internal static unsafe void csj(std.lf.iterator* Argument, int _Pnode, std.lf* _Plist)
+    internal static unsafe void ConstructIterator(std.ClipPlaneMap.iterator* Argument, int _Pnode, std.ClipPlaneMap* _Plist)
     {
-        ctx((std.le.iterator*)Argument, _Pnode, (std.le*)_Plist);
+        ConstructIterator((std.ShapeMap.iterator*)Argument, _Pnode, (std.ShapeMap*)_Plist);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bfh(std._Iterator_base_aux* Argument)
+    internal static unsafe bool _Has_container(std._Iterator_base_aux* Argument)
     {
         return *(int*)Argument != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bfg(std._Iterator_base_aux* Argument, std._Iterator_base_aux* _Right)
+    internal static unsafe bool _Same_container(std._Iterator_base_aux* Argument, std._Iterator_base_aux* _Right)
     {
         return *(int*)Argument == *(int*)_Right;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cua(std.le.const_iterator* Argument, std.le.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorEqual(std.ShapeMap.const_iterator* Argument, std.ShapeMap.const_iterator* _Right)
     {
-        return csm((std.lf.const_iterator*)Argument, (std.lf.const_iterator*)_Right);
+        return ConstIteratorEqual((std.ClipPlaneMap.const_iterator*)Argument, (std.ClipPlaneMap.const_iterator*)_Right);
     }
 
-    internal static unsafe std.lh* cty(std.le.iterator* Argument)
+    internal static unsafe std.ShapeMap.value_type* ConstIteratorValue(std.ShapeMap.iterator* Argument)
     {
-        return cvd((std.ln._Node*)*(int*)((nint)Argument + 4));
+        return _Myval((std.ShapeMap._Node*)*(int*)((nint)Argument + 4));
     }
 
-    internal static unsafe std.lj* cue(std.lf.const_iterator* Argument)
+    internal static unsafe std.ClipPlaneMap.value_type* ConstIteratorValue(std.ClipPlaneMap.const_iterator* Argument)
     {
-        return (std.lj*)(*(int*)((nint)Argument + 4) + 12);
+        return (std.ClipPlaneMap.value_type*)(*(int*)((nint)Argument + 4) + 12);
     }
 
-    internal static unsafe std.go* cuh(std.dg.iterator* Argument)
+    internal static unsafe std.go* ConstIteratorValue(std.dg.iterator* Argument)
     {
         return (std.go*)*(int*)((nint)Argument + 4);
     }
 
     /// <summary>
     /// Steps to the next node in key order: the leftmost node of the right subtree, else the first
-    /// parent reached from its left. A node of std.lf has its isnil byte at +21; stepping from the
-    /// end (the head) is an invalid parameter.
+    /// parent reached from its left. A node of std.ClipPlaneMap has its isnil byte at +21; stepping
+    /// from the end (the head) is an invalid parameter.
     /// </summary>
-    internal static unsafe void cud(std.lf.const_iterator* Argument)
+    internal static unsafe void ConstIteratorIncrement(std.ClipPlaneMap.const_iterator* Argument)
     {
         int node = *(int*)((nint)Argument + 4);
         if (*(sbyte*)(node + 21) != 0)
@@ -124,60 +128,60 @@ internal partial class Module1
         *(int*)((nint)Argument + 4) = node;
     }
 
-    internal static unsafe std.ln._Node** cvc(int _Pnode)
+    internal static unsafe std.ShapeMap._Node** _Parent(int _Pnode)
     {
-        return (std.ln._Node**)(_Pnode + 4);
+        return (std.ShapeMap._Node**)(_Pnode + 4);
     }
 
-    internal static unsafe std.lh* cvd(std.ln._Node* _Pnode)
+    internal static unsafe std.ShapeMap.value_type* _Myval(std.ShapeMap._Node* _Pnode)
     {
-        return (std.lh*)((nint)_Pnode + 12);
+        return (std.ShapeMap.value_type*)((nint)_Pnode + 12);
     }
 
-    internal static unsafe int* ctf(std.lh* Argument)
+    internal static unsafe int* _Kfn(std.ShapeMap.value_type* Argument)
     {
         return (int*)Argument;
     }
 
-    internal static unsafe std.ln._Node** cto(std.lf* Argument)
+    internal static unsafe std.ShapeMap._Node** _Lmost(std.ClipPlaneMap* Argument)
     {
-        return (std.ln._Node**)*(int*)((nint)Argument + 24);
+        return (std.ShapeMap._Node**)*(int*)((nint)Argument + 24);
     }
 
-    internal static unsafe int cvj(std.le* Argument, int* _Keyval)
+    internal static unsafe int _Lbound(std.ShapeMap* Argument, int* _Keyval)
     {
         return FindBound(Argument, _Keyval, true);
     }
 
-    internal static unsafe void cvi(std.le* Argument, std.lo* _Result, int* _Keyval)
+    internal static unsafe void _Eqrange(std.ShapeMap* Argument, std.ShapeMap._Pairii* _Result, int* _Keyval)
     {
-        ctx((std.le.iterator*)_Result, cvj(Argument, _Keyval), Argument);
-        ctx((std.le.iterator*)((nint)_Result + 8), FindBound(Argument, _Keyval, false), Argument);
+        ConstructIterator((std.ShapeMap.iterator*)_Result, _Lbound(Argument, _Keyval), Argument);
+        ConstructIterator((std.ShapeMap.iterator*)((nint)_Result + 8), FindBound(Argument, _Keyval, false), Argument);
     }
 
-    internal static unsafe void cvi(std.le* Argument, std.lp* _Result, int* _Keyval)
+    internal static unsafe void _Eqrange(std.ShapeMap* Argument, std.ShapeMap._Paircc* _Result, int* _Keyval)
     {
-        cvi(Argument, (std.lo*)_Result, _Keyval);
+        _Eqrange(Argument, (std.ShapeMap._Pairii*)_Result, _Keyval);
     }
 
     /// <summary>
     /// Walks from the root to the first node whose key is not less than the key (withKey) or is
     /// greater than it (not withKey); the head when there is none. The links are 32-bit.
     /// </summary>
-    private static unsafe int FindBound(std.le* Argument, int* _Keyval, bool withKey)
+    private static unsafe int FindBound(std.ShapeMap* Argument, int* _Keyval, bool withKey)
     {
         int result = *(int*)((nint)Argument + 24);
-        var node = (std.ln._Node*)*(int*)cte(Argument);
-        while (*csw(node) == 0)
+        var node = (std.ShapeMap._Node*)*(int*)_Root(Argument);
+        while (*_Isnil(node) == 0)
         {
-            if (*csx(node) < *_Keyval || (!withKey && *csx(node) == *_Keyval))
+            if (*_Key(node) < *_Keyval || (!withKey && *_Key(node) == *_Keyval))
             {
-                node = (std.ln._Node*)*(int*)csz(node);
+                node = (std.ShapeMap._Node*)*(int*)_Right(node);
             }
             else
             {
                 result = (int)node;
-                node = (std.ln._Node*)*(int*)csy(node);
+                node = (std.ShapeMap._Node*)*(int*)_Left(node);
             }
         }
         return result;

@@ -10,7 +10,7 @@ using static Module1;
 
 public unsafe class ViewerTests
 {
-    private static int Run(OCCViewer* viewer, string command, std.ao* errmsg)
+    private static int Run(OCCViewer* viewer, string command, std.basic_string* errmsg)
     {
         fixed (byte* text = Encoding.UTF8.GetBytes(command + "\0"))
         {
@@ -61,7 +61,7 @@ public unsafe class ViewerTests
     {
         OCCViewer* viewer = CreateViewer();
         int context = *(int*)viewer, view = *(int*)((nint)viewer + 8);
-        std.ao errmsg = default;
+        std.basic_string errmsg = default;
 
         Assert.Equal(0, Run(viewer, "raise 'wrong' unless debug2 == 123", &errmsg));
         Assert.Equal(0, Run(viewer, "update", &errmsg));
@@ -88,7 +88,7 @@ public unsafe class ViewerTests
     public void RedisplayCountsOnTheContextOfTheViewerWhoseScriptRan()
     {
         OCCViewer* viewer = CreateViewer();
-        std.ao errmsg = default;
+        std.basic_string errmsg = default;
         Run(viewer, "debug2", &errmsg);
         var shape = (Handle_AIS_Shape*)malloc(4);
         AssignStandardTransient((Handle_Standard_Transient*)shape, (Standard_Transient*)malloc(324));
@@ -270,37 +270,37 @@ public unsafe class ViewerTests
     [Fact]
     public void StdMapFindsItsNodesAndChecksItsIterators()
     {
-        var map = (std.le*)NewMap(29, out int[] nodes);
+        var map = (std.ShapeMap*)NewMap(29, out int[] nodes);
         int head = *(int*)((nint)map + 24);
-        var iterator = (std.le.iterator*)malloc(8);
+        var iterator = (std.ShapeMap.iterator*)malloc(8);
         int key = 15;
 
-        Assert.Equal(3, crn((dl*)map));
-        cru(map, iterator);
+        Assert.Equal(3, size((dl*)map));
+        begin(map, iterator);
         Assert.Equal(new[] { (int)map, nodes[0] }, new[] { *(int*)iterator, *(int*)((nint)iterator + 4) });
-        crv(map, iterator);
+        end(map, iterator);
         Assert.Equal(head, *(int*)((nint)iterator + 4));
-        cta(map, iterator, &key);
+        lower_bound(map, iterator, &key);
         Assert.Equal(nodes[1], *(int*)((nint)iterator + 4));
-        Assert.Equal(20, *(int*)csg(iterator));
+        Assert.Equal(20, *(int*)IteratorValue(iterator));
         key = 35;
-        cta(map, iterator, &key);
+        lower_bound(map, iterator, &key);
         Assert.Equal(head, *(int*)((nint)iterator + 4));
-        var range = (std.lo*)malloc(16);
+        var range = (std.ShapeMap._Pairii*)malloc(16);
         key = 20;
-        ctb(map, range, &key);
+        equal_range(map, range, &key);
         Assert.Equal(new[] { nodes[1], nodes[2] }, new[] { *(int*)((nint)range + 4), *(int*)((nint)range + 12) });
 
-        var planes = (std.lf*)NewMap(21, out _);
-        std.lf.iterator* at = (std.lf.iterator*)malloc(8), end = (std.lf.iterator*)malloc(8);
+        var planes = (std.ClipPlaneMap*)NewMap(21, out _);
+        std.ClipPlaneMap.iterator* at = (std.ClipPlaneMap.iterator*)malloc(8), last = (std.ClipPlaneMap.iterator*)malloc(8);
         var keys = new List<int>();
-        for (crz(planes, at), csa(planes, end); csn((std.lf.const_iterator*)at, (std.lf.const_iterator*)end); csj(at))
+        for (begin(planes, at), end(planes, last); ConstIteratorNotEqual((std.ClipPlaneMap.const_iterator*)at, (std.ClipPlaneMap.const_iterator*)last); IteratorIncrement(at))
         {
-            keys.Add(*(int*)csk(at));
+            keys.Add(*(int*)IteratorValue(at));
         }
         Assert.Equal(new[] { 10, 20, 30 }, keys);
-        Assert.Throws<InvalidOperationException>(() => csj(at));
-        csa((std.lf*)NewMap(21, out _), end);
-        Assert.Throws<InvalidOperationException>(() => csm((std.lf.const_iterator*)at, (std.lf.const_iterator*)end));
+        Assert.Throws<InvalidOperationException>(() => IteratorIncrement(at));
+        end((std.ClipPlaneMap*)NewMap(21, out _), last);
+        Assert.Throws<InvalidOperationException>(() => ConstIteratorEqual((std.ClipPlaneMap.const_iterator*)at, (std.ClipPlaneMap.const_iterator*)last));
     }
 }
