@@ -58,8 +58,7 @@ internal unsafe partial class Module1
 
     internal static Message_ProgressScale* SequenceOfProgressScaleValue(Message_SequenceOfProgressScale* self, int Index)
     {
-        var result = SequenceOfProgressScaleChangeValue(self, Index);
-        return result;
+        return SequenceOfProgressScaleChangeValue(self, Index);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -78,14 +77,12 @@ internal unsafe partial class Module1
 
     internal static int ProgressIndicatorScaleCount(Message_ProgressIndicator* self)
     {
-        var result = TCollectionBaseSequenceLength((TCollection_BaseSequence*)((nint)self + 16));
-        return result;
+        return TCollectionBaseSequenceLength((TCollection_BaseSequence*)((nint)self + 16));
     }
 
     internal static Message_ProgressScale* ProgressIndicatorScale(Message_ProgressIndicator* self, int index)
     {
-        var result = SequenceOfProgressScaleValue((Message_SequenceOfProgressScale*)((nint)self + 16), index);
-        return result;
+        return SequenceOfProgressScaleValue((Message_SequenceOfProgressScale*)((nint)self + 16), index);
     }
 
     [System.Runtime.CompilerServices.SpecialName]

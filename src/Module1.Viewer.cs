@@ -32,8 +32,7 @@ internal partial class Module1
 
     /// <summary>
     /// Sets (C nonzero) or clears (C zero) bit value 8 in the int flag word at offset 16 of the
-    /// TShape; -9 is ~8, so the mask keeps every other bit. For example, flags 0x0C with C = 0
-    /// become 0x04.
+    /// TShape, and keeps every other bit. For example, flags 0x0C with C = 0 become 0x04.
     /// </summary>
     internal static unsafe void TopoDSTShapeOrientable(TopoDS_TShape* Argument, uint C)
     {
@@ -43,7 +42,7 @@ internal partial class Module1
         }
         else
         {
-            *(int*)((nint)Argument + 16) &= (-9);
+            *(int*)((nint)Argument + 16) &= ~8;
         }
     }
 
@@ -411,7 +410,7 @@ internal partial class Module1
         {
             StandardOutOfRangeRaise(0);
         }
-        return (Poly_Triangle*)(*(int*)((nint)Argument + 8) + Index * 12);
+        return (Poly_Triangle*)(*(int*)((nint)Argument + 8) + Index * sizeof(Poly_Triangle));
     }
 
     internal static unsafe void ReleaseTopToolsHSequenceOfShapeHandle(Handle_TopTools_HSequenceOfShape* Argument)
@@ -516,7 +515,7 @@ internal partial class Module1
     {
         if (*(int*)((nint)Argument + 80) != 0)
         {
-            @free(*(int*)((nint)Argument + 80));
+            free(*(int*)((nint)Argument + 80));
             *(int*)((nint)Argument + 80) = 0;
         }
         return true;
@@ -961,8 +960,7 @@ internal partial class Module1
 
     internal static unsafe std.ShapeMap.value_type* IteratorValue(std.ShapeMap.iterator* Argument)
     {
-        std.ShapeMap.value_type* result = ConstIteratorValue(Argument);
-        return result;
+        return ConstIteratorValue(Argument);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -979,8 +977,7 @@ internal partial class Module1
 
     internal static unsafe std.ClipPlaneMap.value_type* IteratorValue(std.ClipPlaneMap.iterator* Argument)
     {
-        std.ClipPlaneMap.value_type* result = ConstIteratorValue((std.ClipPlaneMap.const_iterator*)Argument);
-        return result;
+        return ConstIteratorValue((std.ClipPlaneMap.const_iterator*)Argument);
     }
 
     /// <summary>
@@ -1017,8 +1014,7 @@ internal partial class Module1
 
     internal static unsafe std.go* IteratorValue(std.dg.iterator* Argument)
     {
-        std.go* result = ConstIteratorValue(Argument);
-        return result;
+        return ConstIteratorValue(Argument);
     }
 
     /// <summary>
@@ -1026,7 +1022,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe sbyte* _Isnil(std.ShapeMap._Node* _Pnode)
     {
-        return (sbyte*)_Pnode + 29L;
+        return (sbyte*)_Pnode + 29;
     }
 
     internal static unsafe int* _Key(std.ShapeMap._Node* _Pnode)

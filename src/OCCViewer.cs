@@ -20,16 +20,16 @@ internal partial class Module1
     /// </summary>
     internal static unsafe OCCViewer* CreateViewer()
     {
-        var viewer = (OCCViewer*)malloc(84);
-        AssignStandardTransient((Handle_Standard_Transient*)viewer, (Standard_Transient*)malloc(16));
-        AssignStandardTransient((Handle_Standard_Transient*)((nint)viewer + 8), (Standard_Transient*)malloc(16));
+        var viewer = (OCCViewer*)malloc(sizeof(OCCViewer));
+        AssignStandardTransient((Handle_Standard_Transient*)viewer, (Standard_Transient*)malloc(sizeof(AIS_InteractiveContext)));
+        AssignStandardTransient((Handle_Standard_Transient*)((nint)viewer + 8), (Standard_Transient*)malloc(sizeof(V3d_View)));
         mrb_state* mrb = mrb_open();
         nint kernel = mrb_module_get(mrb, "Kernel");
         foreach (ScriptCommand command in ScriptCommands)
         {
             mrb_define_method(mrb, kernel, command.Method.Name, Marshal.GetFunctionPointerForDelegate(command), AnyArguments);
         }
-        int interp = malloc(8);
+        int interp = malloc(sizeof(mrb_state*));
         *(mrb_state**)interp = mrb;
         *(int*)((nint)viewer + 80) = interp;
         return viewer;

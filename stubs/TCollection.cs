@@ -51,7 +51,7 @@ internal partial class Module1
 
     internal static unsafe void TopoDSListOfShapeClear(TopoDS_ListOfShape* Argument)
     {
-        ReleaseNodes(Argument, 8, node => DestroyTopoDSShape((TopoDS_Shape*)(node + 4)));
+        ReleaseNodes(Argument, sizeof(TopoDS_ListOfShape), node => DestroyTopoDSShape((TopoDS_Shape*)(node + 4)));
     }
 
     internal static unsafe void TopToolsListOfShapeClear(TopTools_ListOfShape* Argument)
@@ -61,7 +61,7 @@ internal partial class Module1
 
     internal static unsafe void AISListOfInteractiveClear(AIS_ListOfInteractive* Argument)
     {
-        ReleaseNodes(Argument, 8, node => ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 4)));
+        ReleaseNodes(Argument, sizeof(AIS_ListOfInteractive), node => ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 4)));
     }
 
     internal static unsafe int TCollectionBaseSequenceLength(TCollection_BaseSequence* Argument)
@@ -85,37 +85,37 @@ internal partial class Module1
 
     internal static unsafe void IntCurveSurfaceSequenceOfPntClear(IntCurveSurface_SequenceOfPnt* Argument)
     {
-        ReleaseNodes(Argument, 20, null);
+        ReleaseNodes(Argument, sizeof(IntCurveSurface_SequenceOfPnt), null);
     }
 
     internal static unsafe void IntCurveSurfaceSequenceOfSegClear(IntCurveSurface_SequenceOfSeg* Argument)
     {
-        ReleaseNodes(Argument, 20, null);
+        ReleaseNodes(Argument, sizeof(IntCurveSurface_SequenceOfSeg), null);
     }
 
     internal static unsafe void TColStdSequenceOfIntegerClear(TColStd_SequenceOfInteger* Argument)
     {
-        ReleaseNodes(Argument, 20, null);
+        ReleaseNodes(Argument, sizeof(TColStd_SequenceOfInteger), null);
     }
 
     internal static unsafe void TColStdSequenceOfRealClear(TColStd_SequenceOfReal* Argument)
     {
-        ReleaseNodes(Argument, 20, null);
+        ReleaseNodes(Argument, sizeof(TColStd_SequenceOfReal), null);
     }
 
     internal static unsafe void TColgpSequenceOfPntClear(TColgp_SequenceOfPnt* Argument)
     {
-        ReleaseNodes(Argument, 20, null);
+        ReleaseNodes(Argument, sizeof(TColgp_SequenceOfPnt), null);
     }
 
     internal static unsafe void TColStdSequenceOfTransientClear(TColStd_SequenceOfTransient* Argument)
     {
-        ReleaseNodes(Argument, 20, node => ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 8)));
+        ReleaseNodes(Argument, sizeof(TColStd_SequenceOfTransient), node => ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 8)));
     }
 
     internal static unsafe void TopToolsSequenceOfShapeClear(TopTools_SequenceOfShape* Argument)
     {
-        ReleaseNodes(Argument, 20, node => DestroyTopoDSShape((TopoDS_Shape*)(node + 8)));
+        ReleaseNodes(Argument, sizeof(TopTools_SequenceOfShape), node => DestroyTopoDSShape((TopoDS_Shape*)(node + 8)));
     }
 
     internal static unsafe void TopToolsDataMapOfShapeListOfShapeClear(TopTools_DataMapOfShapeListOfShape* Argument)
@@ -125,7 +125,7 @@ internal partial class Module1
 
     internal static unsafe void TopToolsIndexedDataMapOfShapeShapeClear(TopTools_IndexedDataMapOfShapeShape* Argument)
     {
-        ReleaseNodes(Argument, 8, node =>
+        ReleaseNodes(Argument, sizeof(TopTools_IndexedDataMapOfShapeShape), node =>
         {
             DestroyTopoDSShape((TopoDS_Shape*)(node + 4));
             DestroyTopoDSShape((TopoDS_Shape*)(node + 16));
@@ -134,7 +134,7 @@ internal partial class Module1
 
     internal static unsafe void TopToolsIndexedDataMapOfShapeListOfShapeClear(TopTools_IndexedDataMapOfShapeListOfShape* Argument)
     {
-        ReleaseNodes(Argument, 8, node =>
+        ReleaseNodes(Argument, sizeof(TopTools_IndexedDataMapOfShapeListOfShape), node =>
         {
             DestroyTopoDSShape((TopoDS_Shape*)(node + 4));
             TopToolsListOfShapeClear((TopTools_ListOfShape*)(node + 16));
@@ -147,12 +147,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void TopToolsMapOfShapeClear(TopTools_MapOfShape* Argument, uint flags)
     {
-        ReleaseNodes(Argument, 8, node => DestroyTopoDSShape((TopoDS_Shape*)(node + 4)));
+        ReleaseNodes(Argument, sizeof(TopTools_MapOfShape), node => DestroyTopoDSShape((TopoDS_Shape*)(node + 4)));
     }
 
     internal static unsafe void StorageMapOfCallBackClear(Storage_MapOfCallBack* Argument, uint flags)
     {
-        ReleaseNodes(Argument, 8, node =>
+        ReleaseNodes(Argument, sizeof(Storage_MapOfCallBack), node =>
         {
             DestroyTCollectionAsciiString((TCollection_AsciiString*)(node + 4));
             ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 12));
@@ -161,7 +161,7 @@ internal partial class Module1
 
     internal static unsafe void PTColStdTransientPersistentMapClear(PTColStd_TransientPersistentMap* Argument, uint flags)
     {
-        ReleaseNodes(Argument, 8, node =>
+        ReleaseNodes(Argument, sizeof(PTColStd_TransientPersistentMap), node =>
         {
             ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 4));
             ReleaseMMgtTSharedHandle((Handle_MMgt_TShared*)(node + 8));

@@ -23,9 +23,9 @@ public unsafe class ViewerTests
     /// <summary>A shape whose TShape (a new transient of that type) is held by the shape alone.</summary>
     private static TopoDS_Shape* NewShape(TopAbs_ShapeEnum type)
     {
-        int tshape = malloc(24);
+        int tshape = malloc(sizeof(TopoDS_TShape));
         *(int*)(tshape + 20) = (int)type;
-        var shape = (TopoDS_Shape*)malloc(12);
+        var shape = (TopoDS_Shape*)malloc(sizeof(TopoDS_Shape));
         AssignTopoDSTShape((Handle_TopoDS_TShape*)shape, (TopoDS_TShape*)tshape);
         return shape;
     }
@@ -36,8 +36,8 @@ public unsafe class ViewerTests
     /// </summary>
     private static int NewMap(int isnil, out int[] nodes)
     {
-        int map = malloc(32), head = malloc(32);
-        nodes = new[] { malloc(32), malloc(32), malloc(32) };
+        int map = malloc(sizeof(std.ShapeMap)), head = malloc(sizeof(std.ShapeMap._Node));
+        nodes = new[] { malloc(sizeof(std.ShapeMap._Node)), malloc(sizeof(std.ShapeMap._Node)), malloc(sizeof(std.ShapeMap._Node)) };
         *(int*)(map + 24) = head;
         *(int*)(map + 28) = 3;
         *(sbyte*)(head + isnil) = 1;
@@ -79,7 +79,7 @@ public unsafe class ViewerTests
         Run(viewer, "raise 'kept'", &errmsg);
         Assert.Equal(0, Run(viewer, "GC.start; raise 'kept' if ObjectSpace.count_objects[:T_STRING] > $strings", &errmsg));
 
-        Assert.Equal(-1, Run((OCCViewer*)malloc(84), "update", &errmsg));
+        Assert.Equal(-1, Run((OCCViewer*)malloc(sizeof(OCCViewer)), "update", &errmsg));
         Assert.True(FreeInterpreter(viewer));
         Assert.Equal(-1, Run(viewer, "update", &errmsg));
     }
@@ -90,8 +90,8 @@ public unsafe class ViewerTests
         OCCViewer* viewer = CreateViewer();
         std.basic_string errmsg = default;
         Run(viewer, "debug2", &errmsg);
-        var shape = (Handle_AIS_Shape*)malloc(4);
-        AssignStandardTransient((Handle_Standard_Transient*)shape, (Standard_Transient*)malloc(324));
+        var shape = (Handle_AIS_Shape*)malloc(sizeof(Handle_AIS_Shape));
+        AssignStandardTransient((Handle_Standard_Transient*)shape, (Standard_Transient*)malloc(sizeof(AIS_Shape)));
 
         redisplay(shape);
 
@@ -102,8 +102,8 @@ public unsafe class ViewerTests
     public void HandlesCountTheirTransientAndFreeItAtZero()
     {
         int curve = malloc(16);
-        var typed = (Handle_Geom_BSplineCurve*)malloc(4);
-        var model = (Handle_IGESData_IGESModel*)malloc(4);
+        var typed = (Handle_Geom_BSplineCurve*)malloc(sizeof(Handle_Geom_BSplineCurve));
+        var model = (Handle_IGESData_IGESModel*)malloc(sizeof(Handle_IGESData_IGESModel));
         AssignGeomBSplineCurve(typed, (Geom_BSplineCurve*)curve);
         AssignIGESModel(model, (Handle_IGESData_IGESModel*)typed);
         Assert.Equal(2, Count(curve));
@@ -121,9 +121,9 @@ public unsafe class ViewerTests
     [Fact]
     public void ShapesCopyTheirPartsAndKeepTheirTypeAndFlags()
     {
-        TopoDS_Shape* edge = NewShape(TopAbs_ShapeEnum.TopAbs_EDGE), copy = (TopoDS_Shape*)malloc(12);
-        int tshape = *(int*)edge, item = malloc(8);
-        var location = (TopLoc_Location*)malloc(4);
+        TopoDS_Shape* edge = NewShape(TopAbs_ShapeEnum.TopAbs_EDGE), copy = (TopoDS_Shape*)malloc(sizeof(TopoDS_Shape));
+        int tshape = *(int*)edge, item = malloc(sizeof(Standard_Transient));
+        var location = (TopLoc_Location*)malloc(sizeof(TopLoc_Location));
         AssignStandardTransient((Handle_Standard_Transient*)location, (Standard_Transient*)item);
         TopoDSShapeLocation(edge, location);
         Assert.Equal(item, *(int*)TopoDSShapeLocation(edge));
@@ -135,7 +135,7 @@ public unsafe class ViewerTests
         Assert.Equal(TopAbs_Orientation.TopAbs_REVERSED, TopoDSShapeOrientation(copy));
         Assert.Equal(new[] { 2, 3 }, new[] { Count(tshape), Count(item) });
 
-        var none = (TopoDS_Shape*)malloc(12);
+        var none = (TopoDS_Shape*)malloc(sizeof(TopoDS_Shape));
         ConstructTopoDSShape(none);
         Assert.Equal(0u, TopoDS_Mismatch(none, TopAbs_ShapeEnum.TopAbs_FACE));
         Assert.Equal(1u, TopoDS_Mismatch(edge, TopAbs_ShapeEnum.TopAbs_FACE));
@@ -151,7 +151,7 @@ public unsafe class ViewerTests
     [Fact]
     public void AisShapeHoldsItsShapeAndTheListIteratorEnds()
     {
-        var ais = (AIS_Shape*)malloc(324);
+        var ais = (AIS_Shape*)malloc(sizeof(AIS_Shape));
         TopoDS_Shape* solid = NewShape(TopAbs_ShapeEnum.TopAbs_SOLID);
 
         AISShapeSet(ais, solid);
@@ -159,7 +159,7 @@ public unsafe class ViewerTests
         Assert.Equal((nint)ais + 240, (nint)AISShapeShape(ais));
         Assert.Equal(*(int*)solid, *(int*)AISShapeShape(ais));
         Assert.Equal(1, *(int*)((nint)ais + 320));
-        var iterator = (AIS_ListIteratorOfListOfInteractive*)malloc(4);
+        var iterator = (AIS_ListIteratorOfListOfInteractive*)malloc(sizeof(AIS_ListIteratorOfListOfInteractive));
         Assert.Equal(0u, AISListIteratorOfListOfInteractiveMore(iterator));
         *(int*)iterator = malloc(8);
         Assert.Equal(1u, AISListIteratorOfListOfInteractiveMore(iterator));
@@ -168,11 +168,11 @@ public unsafe class ViewerTests
     [Fact]
     public void TrianglesAreReachedWithinTheirBoundsOnly()
     {
-        var triangles = (Poly_Array1OfTriangle*)malloc(12);
-        int data = malloc(36);
+        var triangles = (Poly_Array1OfTriangle*)malloc(sizeof(Poly_Array1OfTriangle));
+        int data = malloc(3 * sizeof(Poly_Triangle));
         *(int*)triangles = 1;
         *(int*)((nint)triangles + 4) = 3;
-        *(int*)((nint)triangles + 8) = data - 12;
+        *(int*)((nint)triangles + 8) = data - sizeof(Poly_Triangle);
 
         Assert.Equal(data, (int)PolyArray1OfTriangleValue(triangles, 1));
         Assert.Equal(data + 24, (int)PolyArray1OfTriangleValue(triangles, 3));
@@ -183,7 +183,7 @@ public unsafe class ViewerTests
     [Fact]
     public void ProgressIndicatorGivesItsScalesByIndex()
     {
-        var indicator = (Message_ProgressIndicator*)malloc(36);
+        var indicator = (Message_ProgressIndicator*)malloc(sizeof(Message_ProgressIndicator));
         int first = malloc(24), second = malloc(24);
         *(int*)first = second;
         *(int*)(second + 4) = first;
@@ -201,7 +201,7 @@ public unsafe class ViewerTests
     [Fact]
     public void SplitShapeBindsTheEdgeToTheFaceAndTheFixerGivesItsWireData()
     {
-        int split = malloc(100), wires = malloc(16);
+        int split = malloc(sizeof(BRepFeat_SplitShape)), wires = malloc(sizeof(LocOpe_WiresOnShape));
         ConstructLocOpeWiresOnShapeHandle((Handle_LocOpe_WiresOnShape*)(split + 96), (LocOpe_WiresOnShape*)wires);
         TopoDS_Shape* edge = NewShape(TopAbs_ShapeEnum.TopAbs_EDGE), face = NewShape(TopAbs_ShapeEnum.TopAbs_FACE);
 
@@ -212,7 +212,7 @@ public unsafe class ViewerTests
         Assert.Equal(new[] { *(int*)edge, *(int*)face }, new[] { *(int*)(node + 4), *(int*)(node + 16) });
         Assert.Equal(2, Count(*(int*)edge));
 
-        int fixer = malloc(64), analyzer = malloc(12);
+        int fixer = malloc(sizeof(ShapeFix_Wire)), analyzer = malloc(sizeof(ShapeAnalysis_Wire));
         AssignStandardTransient((Handle_Standard_Transient*)(fixer + 60), (Standard_Transient*)analyzer);
         Assert.Equal(analyzer + 8, (int)ShapeFixWireWireData((ShapeFix_Wire*)fixer));
     }
@@ -222,7 +222,7 @@ public unsafe class ViewerTests
     {
         TopoDS_Shape* shape = NewShape(TopAbs_ShapeEnum.TopAbs_FACE);
         int tshape = *(int*)shape;
-        int list = malloc(8), sequence = malloc(20), map = malloc(8);
+        int list = malloc(sizeof(TopTools_ListOfShape)), sequence = malloc(sizeof(TopTools_SequenceOfShape)), map = malloc(sizeof(TopTools_MapOfShape));
         int listNode = malloc(16), sequenceNode = malloc(20), mapNode = malloc(16);
         ConstructTopoDSShape((TopoDS_Shape*)(listNode + 4), shape);
         ConstructTopoDSShape((TopoDS_Shape*)(sequenceNode + 8), shape);
@@ -247,7 +247,7 @@ public unsafe class ViewerTests
     public void DestroyingBuildersReleasesWhatTheyHold()
     {
         TopoDS_Shape* shape = NewShape(TopAbs_ShapeEnum.TopAbs_SOLID);
-        int wedge = malloc(12), item = malloc(8);
+        int wedge = malloc(sizeof(BRepPrim_Wedge)), item = malloc(sizeof(Standard_Transient));
         AssignStandardTransient((Handle_Standard_Transient*)((nint)shape + 4), (Standard_Transient*)item);
         ConstructTopoDSShape((TopoDS_Shape*)wedge, shape);
         Assert.Equal(new[] { 2, 2 }, new[] { Count(*(int*)shape), Count(item) });
@@ -257,7 +257,7 @@ public unsafe class ViewerTests
         Assert.Equal(new[] { 1, 1 }, new[] { Count(*(int*)shape), Count(item) });
         Assert.Equal(0, *(int*)wedge);
 
-        int intersection = malloc(40);
+        int intersection = malloc(sizeof(IntCurveSurface_HInter));
         *(int*)intersection = *(int*)(intersection + 4) = malloc(40);
         *(int*)(intersection + 20) = *(int*)(intersection + 24) = malloc(80);
         *(int*)(intersection + 16) = *(int*)(intersection + 36) = 1;
@@ -272,7 +272,7 @@ public unsafe class ViewerTests
     {
         var map = (std.ShapeMap*)NewMap(29, out int[] nodes);
         int head = *(int*)((nint)map + 24);
-        var iterator = (std.ShapeMap.iterator*)malloc(8);
+        var iterator = (std.ShapeMap.iterator*)malloc(sizeof(std.ShapeMap.iterator));
         int key = 15;
 
         Assert.Equal(3, size((dl*)map));
@@ -286,13 +286,13 @@ public unsafe class ViewerTests
         key = 35;
         lower_bound(map, iterator, &key);
         Assert.Equal(head, *(int*)((nint)iterator + 4));
-        var range = (std.ShapeMap._Pairii*)malloc(16);
+        var range = (std.ShapeMap._Pairii*)malloc(sizeof(std.ShapeMap._Pairii));
         key = 20;
         equal_range(map, range, &key);
         Assert.Equal(new[] { nodes[1], nodes[2] }, new[] { *(int*)((nint)range + 4), *(int*)((nint)range + 12) });
 
         var planes = (std.ClipPlaneMap*)NewMap(21, out _);
-        std.ClipPlaneMap.iterator* at = (std.ClipPlaneMap.iterator*)malloc(8), last = (std.ClipPlaneMap.iterator*)malloc(8);
+        std.ClipPlaneMap.iterator* at = (std.ClipPlaneMap.iterator*)malloc(sizeof(std.ClipPlaneMap.iterator)), last = (std.ClipPlaneMap.iterator*)malloc(sizeof(std.ClipPlaneMap.iterator));
         var keys = new List<int>();
         for (begin(planes, at), end(planes, last); ConstIteratorNotEqual((std.ClipPlaneMap.const_iterator*)at, (std.ClipPlaneMap.const_iterator*)last); IteratorIncrement(at))
         {
