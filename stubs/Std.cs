@@ -30,6 +30,10 @@ namespace std
     {
         [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct iterator;
         [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct const_iterator;
+
+        /// <summary>+0 left, +4 parent, +8 right, +12 key, +16 handle, +20 colour, +21 isnil.</summary>
+        [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _Node;
+
         [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct value_type;
     }
 
@@ -143,9 +147,9 @@ internal partial class Module1
         return (int*)Argument;
     }
 
-    internal static unsafe std.ShapeMap._Node** _Lmost(std.ClipPlaneMap* Argument)
+    internal static unsafe std.ClipPlaneMap._Node** _Lmost(std.ClipPlaneMap* Argument)
     {
-        return (std.ShapeMap._Node**)*(int*)((nint)Argument + 24);
+        return (std.ClipPlaneMap._Node**)*(int*)((nint)Argument + 24);
     }
 
     internal static unsafe int _Lbound(std.ShapeMap* Argument, int* _Keyval)
